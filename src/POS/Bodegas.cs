@@ -1,0 +1,347 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Management;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+using System.Security.Cryptography;
+using Newtonsoft.Json.Linq;
+using Newtonsoft.Json;
+using Properties;
+
+namespace POS
+{
+    public partial class Bodegas : Form
+    {
+        /// <summary>
+        /// The leading and trailing sections below are kept as laid out.
+        /// </summary>
+        private string code { get; set; }
+        private string activeCode { get; set; }
+        /// <summary>
+        /// 0 lists warehouses; 1 lists the locations of the warehouse in "warehouse". The mode
+        /// picks the service calls, the window title and which buttons show.
+        /// </summary>
+        private int locations { get; set; }
+        private DataTable familias = new DataTable();
+        private Api service = new Api();
+        public string activeName = "";
+        public string warehouse = "";
+
+        public Bodegas()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// Location mode is opened with locations = 1 and the code of the chosen warehouse.
+        /// </summary>
+        public Bodegas(int locations, string w)
+        {
+            this.locations = locations;
+            this.warehouse = w;
+            InitializeComponent();
+        }
+
+        private void Devoluciones_Load(object sender, EventArgs e)
+        {
+            this.KeyPreview = true;
+
+            familias.Columns.Add("Codigo", typeof(string));
+            familias.Columns.Add("Nombre", typeof(string));
+            detvendedores.DataSource = familias;
+
+            this.detvendedores.Columns[0].Width = 65;
+            this.detvendedores.Columns[1].Width = 180;
+
+            this.detvendedores.Columns[0].SortMode = DataGridViewColumnSortMode.Automatic;
+            this.detvendedores.Columns[1].SortMode = DataGridViewColumnSortMode.Automatic;
+
+            this.detvendedores.ReadOnly = true;
+            this.detvendedores.RowHeadersVisible = false;
+            this.detvendedores.AllowUserToOrderColumns = false;
+            this.detvendedores.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.detvendedores.AllowUserToResizeRows = false;
+            this.detvendedores.AllowUserToResizeColumns = true;
+            this.detvendedores.AllowUserToAddRows = false;
+            this.detvendedores.AllowUserToDeleteRows = false;
+            this.detvendedores.MultiSelect = false;
+
+            this.btnEditar.Enabled = false;
+            this.impBtn.Enabled = false;
+            this.impBtn.Visible = false;
+            this.impresoraLabel.Visible = false;
+            this.btnEliminar.Enabled = false;
+            this.locationBtn.Visible = false;
+            this.printbox.Visible = false;
+            
+            this.Text = "Bodegas";
+            this.label2.Text = "Bodegas";
+
+            if(locations == 1){
+                this.Text = "Ubicaciones";
+                this.label2.Text = "Ubicaciones";
+                this.impBtn.Visible = true;
+                this.printbox.Visible = true;
+                this.impresoraLabel.Visible = true;
+            }else{
+                this.locationBtn.Visible = true;
+                this.locationBtn.Enabled = false;
+            }
+
+            //cargamos en box las impresoras
+            ManagementObjectSearcher search = new ManagementObjectSearcher("SELECT * from Win32_Printer");
+            // Name of the label printer saved in settings; a read failure leaves it empty so no
+            // entry is preselected.
+            string imp = "";
+            try
+            {
+                imp = Settings.Default.etiqueta.ToString();
+            }
+            catch (Exception)
+            {
+            }
+
+            // Counts only the printers added to the list, so it stays in step with the combo box
+            // indexes while skipping printers whose status contains "Degraded".
+            int i = 0;
+            foreach (var s in search.Get())
+            {
+                var name = s.GetPropertyValue("Name");
+                var status = s.GetPropertyValue("Status");
+                var isDefault = s.GetPropertyValue("Default");
+                var isNetworkPrinter = s.GetPropertyValue("Network");
+                if (!status.ToString().Contains("Degraded"))
+                {
+                    printbox.Items.Add(name.ToString());
+                    if (imp.Equals(name.ToString(), StringComparison.InvariantCultureIgnoreCase)) printbox.SelectedIndex = i;
+
+                    i++;
+                }
+
+            }
+
+            refrescar();
+
+
+        }
+
+        private void refrescar()
+        {
+            string response;
+            if(locations==0){
+                response = service.consultaBodegas();
+            }else{
+                response = service.consultarUbicaciones(warehouse);
+            }
+            JArray devoluciones = (JArray)JsonConvert.DeserializeObject(response);
+
+            // Selection and the action buttons are reset after reload because activeCode may no
+            // longer match any row.
+            familias.Rows.Clear();
+
+            foreach (var devolucion in devoluciones)
+            {
+                familias.Rows.Add(devolucion["code"].ToString(), devolucion["name"].ToString());
+            }
+            this.detvendedores.ClearSelection();
+            this.impBtn.Enabled = false;
+            this.btnEditar.Enabled = false;
+            this.btnEliminar.Enabled = false;
+        }
+
+        private void Devoluciones_KeyUp(object sender, KeyEventArgs e)
+        {
+
+            if (e.KeyCode == System.Windows.Forms.Keys.Escape) this.Close();
+        }
+
+        private void BtnNuevo_Click(object sender, EventArgs e)
+        {
+            using (var frm = new EditarBodega(locations,warehouse))
+            {
+                var result = frm.ShowDialog();
+
+                if (result == System.Windows.Forms.DialogResult.OK)
+                {
+                    this.refrescar();
+                }
+            }
+        }
+
+        private void BtnEditar_Click(object sender, EventArgs e)
+        {
+            using (var frm = new EditarBodega(locations,activeCode, activeName, warehouse))
+            {
+                var result = frm.ShowDialog();
+
+                if (result == System.Windows.Forms.DialogResult.OK)
+                {
+                    this.refrescar();
+                }
+            }
+        }
+
+        private void BtnEliminar_Click(object sender, EventArgs e)
+        {
+
+            var result = System.Windows.Forms.MessageBox.Show("Esta seguro?", "Eliminar? Se perderan las asociaciones", MessageBoxButtons.YesNo);
+
+
+            if (result == System.Windows.Forms.DialogResult.Yes)
+            {
+                string response;
+
+                if(locations==0){
+                    response = service.borrarBodega(activeCode);
+                }else{
+                    response = service.borrarLocacion(activeCode, warehouse);
+                }
+
+                // A reply holding an "error" key is shown to the user and the list is left as it
+                // is.
+                JObject resp = (JObject)JsonConvert.DeserializeObject(response);
+                if (resp.ContainsKey("error"))
+                    service.err(resp["error"].ToString());
+                else
+                {
+                    this.refrescar();
+                }
+            }
+        }
+
+        private void BtnEscape_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        /// <summary>
+        /// Wired to both single and double click, so one click is enough to select a row and enable
+        /// its actions.
+        /// </summary>
+        private void Detvendedores_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // Header clicks report a negative index and are ignored.
+            if (e.ColumnIndex < 0 || e.RowIndex < 0) return;
+
+            // Reads by row index from the table; with Automatic sorting on the grid columns, a
+            // sorted view can show rows in a different order than the table.
+            activeCode = familias.Rows[e.RowIndex][0].ToString();
+            activeName = familias.Rows[e.RowIndex][1].ToString();
+
+            this.btnEditar.Enabled = true;
+            this.btnEliminar.Enabled = true;
+            this.impBtn.Enabled = true;
+            this.locationBtn.Enabled = true;
+        }
+
+        private void locationBtn_Click(object sender, EventArgs e)
+        {
+            using (var frm = new Bodegas(1,activeCode))
+            {
+                var result = frm.ShowDialog();
+
+                if (result == System.Windows.Forms.DialogResult.OK)
+                {
+                    this.refrescar();
+                }
+            }
+            
+        }
+
+        private void printbox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            
+        }
+        private void button1_Click_1(object sender, EventArgs e)
+        {
+            // The chosen printer is saved before printing, so it is preselected next time.
+            Settings.Default.etiqueta = this.printbox.Text;
+            Settings.Default.Save();
+            Console.WriteLine("IMPRIME: " + Settings.Default.etiqueta.ToString());
+            if (Settings.Default.etiqueta.ToString().Equals(""))
+                service.err("Impresora no configurada");
+            else
+                Print(Settings.Default.etiqueta.ToString(), imprimirCodigo());
+
+        }
+
+        /// <summary>
+        /// Builds the label as printer command text: the same barcode, name and warehouse printed
+        /// twice side by side (x = 45 and x = 460/475) on one label.
+        /// </summary>
+        public byte[] imprimirCodigo()
+        {
+            using (MemoryStream memoryStream = new MemoryStream())
+            using (BinaryWriter writer = new BinaryWriter(memoryStream))
+            {
+
+                // Location code padded to five digits and prefixed with "U"; for example, code
+                // "37" gives "U00037".
+                String codigo = "U"+ activeCode.ToString().PadLeft(5,'0');
+
+                // cadenas de impresion imp
+                writer.Write((char)0x10 + "^XA");
+                writer.Write((char)0x10 + "^MMT");
+                writer.Write((char)0x10 + "^PW823");
+                writer.Write((char)0x10 + "^LL0240");
+                writer.Write((char)0x10 + "^LS0");
+                writer.Write((char)0x10 + "^BY2, 3, 50 ^FT45, 236 ^BCN,, N, N");
+                writer.Write((char)0x10 + "^FD" + codigo + "^FS");
+                writer.Write((char)0x10 + "^FT45,105^A0N,42,42 ^FH\\^FD" + activeName.ToString() + "^FS");
+                writer.Write((char)0x10 + "^FT45,140^A0N,42,42 ^FH\\^FD" + warehouse.ToString().ToUpper() + "^FS");
+                writer.Write((char)0x10 + "^BY2,3,50^FT475,236 ^BCN,,N,N");
+                writer.Write((char)0x10 + "^FD" + codigo + "^FS");
+                writer.Write((char)0x10 + "^FT460,105^A0N,42,42 ^FH\\^FD" + activeName.ToString() + "^FS");
+                writer.Write((char)0x10 + "^FT460,140^A0N,42,42 ^FH\\^FD" + warehouse.ToString().ToUpper() + "^FS");
+                writer.Write((char)0x10 + "^PQ1,0,1,Y^XZ");
+
+                writer.Flush();
+                return memoryStream.ToArray();
+            }
+
+        }
+
+        /// <summary>
+        /// Sends the bytes to the spooler as a RAW document, so the printer receives them without
+        /// any driver rendering.
+        /// </summary>
+        public void Print(string printerName, byte[] document)
+        {
+            NativeMethods.DOC_INFO_1 documentInfo = new NativeMethods.DOC_INFO_1();
+            documentInfo.pDataType = "RAW";
+            documentInfo.pDocName = "POS";
+            IntPtr unmanagedPointer = new IntPtr(0);
+
+            // A failure here throws with the last Win32 error; handles opened earlier are not
+            // closed on these throws.
+            if (!NativeMethods.OpenPrinter(printerName.Normalize(), out unmanagedPointer, IntPtr.Zero))
+                throw new Win32Exception();
+
+            if (!NativeMethods.StartDocPrinter(unmanagedPointer, 1, documentInfo))
+                throw new Win32Exception();
+
+
+
+            var unmanagedBytes = Marshal.AllocCoTaskMem(document.Length);
+            Marshal.Copy(document, 0, unmanagedBytes, document.Length);
+
+            if (!NativeMethods.StartPagePrinter(unmanagedPointer))
+                throw new Win32Exception();
+            int bytesWritten;
+            NativeMethods.WritePrinter(unmanagedPointer, unmanagedBytes, document.Length, out bytesWritten);
+
+            NativeMethods.EndPagePrinter(unmanagedPointer);
+
+            // The unmanaged buffer must be freed after WritePrinter has consumed it.
+            Marshal.FreeCoTaskMem(unmanagedBytes);
+            NativeMethods.EndDocPrinter(unmanagedPointer);
+
+            NativeMethods.ClosePrinter(unmanagedPointer);
+
+
+        }
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace PriteVio
+{
+    public class Inventario
+    {
+        public double cantidad { get; set; }
+        public string nombre { get; set; }
+    }
+}
