@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NLog;
-using POS.JsonFormat;
 using RestSharp;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using RestSharp;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

@@ -1,4 +1,5 @@
 using Newtonsoft.Json.Linq;
+using RestSharp;
 using System;
 
 namespace POS

@@ -1,4 +1,3 @@
-using AccesoDatos;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using RestSharp;
 using Newtonsoft.Json;
 
-namespace PriteVio
+namespace POS
 {
     public static class PosExt
     {
@@ -200,6 +200,21 @@ namespace PriteVio
             bw.Write((byte)0x30);
             bw.Write(text);
             bw.Write((char)10);
+        }
+
+        /// <summary>
+        /// Prints a line in double height, for the total, and goes back to the normal size.
+        /// </summary>
+        /// <param name="text"></param>
+        public static void MiddleText(this BinaryWriter bw, string text)
+        {
+            bw.Write((char)27);
+            bw.Write((byte)33);
+            bw.Write((byte)0x10);
+            bw.SendText(text);
+            bw.Write((char)27);
+            bw.Write((byte)33);
+            bw.Write((byte)0x00);
         }
 
         /// <summary>
