@@ -3,20 +3,23 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Windows.Forms;
 
-namespace PriteVio
+namespace POS
 {
-    public partial class Retiro : Form
+    public partial class NuevoMovimientoCaja : Form
     {
-        Api pritevio = new Api();
+        private Api service = new Api();
         /// <summary>
-        /// 1 means use the logged-in account and 0 means use the typed credentials. The radio
-        /// buttons keep it in step.
+        /// 1 records cash put into the till, 2 cash taken out (the type sent to /cash-move).
         /// </summary>
-        int useMe = 1;
+        int tipo;
 
-        public Retiro()
+        public NuevoMovimientoCaja(int tipo)
         {
             InitializeComponent();
+            KeyPreview = true;
+            this.tipo = tipo;
+            this.Text = tipo == 1 ? "NUEVO INGRESO" : "NUEVO RETIRO";
+            this.amountBox.Text = tipo == 1 ? "Monto en efectivo a ingresar" : "Monto en efectivo a retirar";
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -25,7 +28,7 @@ namespace PriteVio
         }
 
         /// <summary>
-        /// Records a cash withdrawal. Any exception here, including network or JSON errors, is
+        /// Records the cash movement. Any exception here, including network or JSON errors, is
         /// reported to the user as "Monto inválido".
         /// </summary>
         private void ingresar_Click(object sender, EventArgs e)
@@ -41,51 +44,22 @@ namespace PriteVio
                     MessageBox.Show("Monto inválido", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                if (MessageBox.Show("¿Confirma el monto a retirar?", "Ingreso de retiro", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
+                if (MessageBox.Show(tipo == 1 ? "¿Confirma el monto a ingresar?" : "¿Confirma el monto a retirar?", this.Text, MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                 {
-                        int flagIngreso = 0;
-                        String usuario = "";
-                        String clave = "";
-                        // With the active account, the stored session password is resent with each
-                        // withdrawal.
-                        if (useMe == 1)
-                        {
-                            usuario = Program.username;
-                            clave = Program.password;
-                            flagIngreso = 1;
-
-                        }
-                        else if (useMe == 0)
-                        {
-                            usuario = txtUsuario.Text.Trim();
-                            clave = claveUsuario.Text.Trim();
-                            // Empty or blank credentials keep flagIngreso at 0, so no request is
-                            // sent and the dialog stays open.
-                            if(usuario == "" || clave =="")
-                            {
-                                MessageBox.Show("Debe indicar usuario y clave", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            }
-                            else
-                            {
-                                flagIngreso = 1;
-                            }
-                        }
-                        if (flagIngreso == 1)
-                        {
-                            String response = pritevio.AgregarRetiro(retiroMontoValue, PriteVio.Properties.Settings.Default.IDCaja, Program.store.ToString(), usuario, clave);
-                            JObject responseObj = (JObject)JsonConvert.DeserializeObject(response);
-                            // Only an exact "OK" in "res" counts as success. The form closes only
-                            // on success, so the user can fix the input and retry.
-                            if (responseObj["res"].ToString() != "OK")
-                            {
-                                MessageBox.Show(responseObj["msg"].ToString(), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            }
-                            else
-                            {
-                                MessageBox.Show(responseObj["msg"].ToString(), "Retiro realizado", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                this.Close();
-                            }
-                        } 
+                    // The amount goes as whole pesos; the user is the logged-in seller.
+                    String response = service.procesaMovimientoCaja(tipo, comentario.Text.Trim(), Convert.ToInt32(retiroMontoValue));
+                    JObject responseObj = (JObject)JsonConvert.DeserializeObject(response);
+                    // Only an exact "OK" in "res" counts as success. The form closes only
+                    // on success, so the user can fix the input and retry.
+                    if (responseObj["res"].ToString() != "OK")
+                    {
+                        MessageBox.Show(responseObj["msg"].ToString(), "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    else
+                    {
+                        MessageBox.Show(responseObj["msg"].ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        this.DialogResult = DialogResult.OK;
+                    }
                 }
             }
             catch{
@@ -107,22 +81,16 @@ namespace PriteVio
             }
         }
 
-        /// <summary>
-        /// CheckedChanged fires on both radio buttons when either one changes. These handlers set
-        /// state regardless of Checked, so whichever fires last decides the final state.
-        /// </summary>
-        private void useOtherAccount_CheckedChanged(object sender, EventArgs e)
+        private void NuevoMovimientoCaja_KeyUp(object sender, KeyEventArgs e)
         {
-            this.txtUsuario.Enabled = true;
-            this.claveUsuario.Enabled = true;
-            this.useMe = 0;
-        }
-
-        private void useThisAccount_CheckedChanged(object sender, EventArgs e)
-        {
-            this.txtUsuario.Enabled = false;
-            this.claveUsuario.Enabled = false;
-            this.useMe = 1;
+            if (e.KeyCode == Keys.Escape)
+            {
+                this.Close();
+            }
+            else if (e.KeyCode == Keys.F2)
+            {
+                ingresar.PerformClick();
+            }
         }
     }
 }

@@ -515,7 +515,7 @@ namespace POS
             return;
           // The product is looked up together with the supplier code, so a supplier must be chosen
           // first.
-          JObject result = (JObject)JsonConvert.DeserializeObject(service.consultarProducto(this.inputCode.Text, this.documento.customerCode));
+          JObject result = (JObject)JsonConvert.DeserializeObject(service.consultarProductoPedido(this.inputCode.Text, this.documento.customerCode));
           if (result.ContainsKey("error"))
           {
             service.err(result["error"].ToString());

@@ -161,11 +161,12 @@ static class Docs {
         // cash
         app.MapPost("/cash-move", (HttpRequest r) => {
             int type = (int)Num(F(r, "type")), amount = Int(Num(F(r, "amount")));
-            if (type != 1 && type != 2) return Err("Tipo de movimiento inválido");
-            if (amount <= 0) return Err("Monto inválido");
+            // NuevoMovimientoCaja reads res ("OK" or not) and msg.
+            if (type != 1 && type != 2) return J(new { res = "ERROR", msg = "Tipo de movimiento inválido" });
+            if (amount <= 0) return J(new { res = "ERROR", msg = "Monto inválido" });
             var m = new CashMove { id = S.NewId(), username = F(r, "username") != "" ? F(r, "username") : S.Me(r), amount = amount, type = type, comments = F(r, "comments"), date = DateTime.Now };
             db.cash.Add(m);
-            return J(CashObj(m));
+            return J(new { res = "OK", msg = (type == 1 ? "Ingreso" : "Retiro") + " registrado: $ " + amount });
         });
         app.MapGet("/informe-caja", (HttpRequest r) => {
             var from = Day(Q(r, "desde"), DateTime.Today); var to = Day(Q(r, "hasta"), from); var user = Q(r, "username");
