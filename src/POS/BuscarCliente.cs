@@ -23,6 +23,7 @@ namespace POS
 
         private void BuscarCliente_Load(object sender, EventArgs e)
         {
+            GridBinding.Follow(resultados, dt);
             resultados.DataSource = dt;
 
             // The grid builds its columns from the bound table, so these two must exist before

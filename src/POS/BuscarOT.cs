@@ -29,6 +29,7 @@ namespace POS
         {
             // Columns are added after binding, and the source is bound again below so the grid has
             // all nine columns before widths are set by index.
+            GridBinding.Follow(resultados, dt);
             resultados.DataSource = dt;
             dt.Columns.Add("OT", typeof(string));
             dt.Columns.Add("RUT", typeof(string));
@@ -156,7 +157,8 @@ namespace POS
             e.SuppressKeyPress = true;
             if (e.KeyCode == Keys.Return)
             {
-                resultados.SelectedRows[0].Cells[0].Value.ToString();
+                returnVal = resultados.SelectedRows[0].Cells[0].Value.ToString();
+                this.DialogResult = DialogResult.OK;
             }
         }
 

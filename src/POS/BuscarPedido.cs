@@ -56,6 +56,7 @@ namespace POS
             // The grid is bound before the columns are added, so it generates one grid column per
             // DataTable column. The index-based settings below therefore depend on the order of
             // the Add calls.
+            GridBinding.Follow(resultados, dt);
             resultados.DataSource = dt;
 
             dt.Columns.Add("RUT", typeof(string));

@@ -34,6 +34,7 @@ namespace POS
         {
 
             //  Create the data source.
+            GridBinding.Follow(resultados, dt);
             resultados.DataSource = dt;
             dt.Columns.Add("RUT", typeof(string));
             dt.Columns.Add("Razón Social", typeof(string));

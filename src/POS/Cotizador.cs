@@ -2107,7 +2107,8 @@ namespace POS
                 DialogResult result = dialog.ShowDialog();
                 if ((result == DialogResult.OK) && !(dialog.returnVal.ToString().Equals("")))
                 {
-
+                    // The chosen "OT" + 6 digits attaches the work order as if typed in the code box.
+                    productAdd(dialog.returnVal);
 
                     product_code.Text = "";
                     product_code.Focus();

@@ -62,6 +62,7 @@ namespace POS
             // The grid is bound before the columns exist, so it builds one grid column per
             // DataTable column as each is added. The width and sort settings below need all eight
             // to be added first.
+            GridBinding.Follow(resultados, dt);
             resultados.DataSource = dt;
 
             dt.Columns.Add("Fecha", typeof(string));

@@ -184,10 +184,13 @@ namespace POS
             // The grids auto-generate a column for each DataTable column as it is added, so the
             // width and sort settings below must come after each Columns.Add. Otherwise Columns[n]
             // does not exist yet.
+            GridBinding.Follow(dtBarcode, barcodes);
             dtBarcode.DataSource = barcodes;
             barcodes.Columns.Add("Codigo barras", typeof(string));
             dtBarcode.Columns[0].Width = 200;
             dtBarcode.Columns[0].SortMode = DataGridViewColumnSortMode.Automatic;
+
+            GridBinding.Follow(dtcompras, compras);
 
             dtcompras.DataSource = compras;
             compras.Columns.Add("Fecha", typeof(string));
@@ -207,10 +210,14 @@ namespace POS
             dtcompras.Columns[3].SortMode = DataGridViewColumnSortMode.NotSortable;
             dtcompras.Columns[4].SortMode = DataGridViewColumnSortMode.NotSortable;
 
+            GridBinding.Follow(dtubicaciones, ubicaciones);
+
             dtubicaciones.DataSource = ubicaciones;
             ubicaciones.Columns.Add("Ubicacion", typeof(string));
             dtubicaciones.Columns[0].Width = 250;
             dtubicaciones.Columns[0].SortMode = DataGridViewColumnSortMode.NotSortable;
+
+            GridBinding.Follow(dtinventario, inventario);
 
             dtinventario.DataSource = inventario;
             inventario.Columns.Add("BOD.", typeof(string));

@@ -68,6 +68,8 @@ namespace POS
             vendedor.ValueMember = "Key";
             vendedor.DropDownStyle = ComboBoxStyle.DropDownList;
 
+            GridBinding.Follow(resultados, dt);
+
             resultados.DataSource = dt;
             resultados.ReadOnly = true;
             resultados.RowHeadersVisible = false;
@@ -185,7 +187,7 @@ namespace POS
                     c = 0;
                     // The values are placed by position, so this order must follow the order of
                     // the columns added in armar.
-                    dt.Rows.Add(new String[] {
+                    var fila = new List<String> {
                         item["fecha"].ToString(),
                         item["hora"].ToString(),
                         item["tipo"].ToString(),
@@ -202,7 +204,11 @@ namespace POS
                         item["credit_amount"].Value<double>().ToString("N0"),
                         item["check_amount"].Value<double>().ToString("N0"),
                         item["close_comment"].ToString().Trim()
-                    });
+                    };
+                    // A grouping leaves out the columns that armar does not add.
+                    if (agrupa_vendedor.Checked) fila.RemoveAt(7);
+                    if (agrupa_dias.Checked) fila.RemoveRange(0, 2);
+                    dt.Rows.Add(fila.ToArray());
                     // The raw double is added rather than the rounded text, so the grand total may
                     // differ from the sum of the rounded cells by a unit.
                     _total += item["total"].Value<double>();

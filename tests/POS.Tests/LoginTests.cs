@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,6 +24,31 @@ namespace POS.Tests
                 Assert.IsType<Cotizador>(ui.Start("vendedor", "1234"));
                 Assert.IsType<Cotizador>(ui.Start("caja", "1234"));
                 Assert.Equal("5", Program.rolID);
+            }
+        }
+    
+        [Fact]
+        public void EveryButtonOfTheMainMenuOpensItsScreen()
+        {
+            using (var ui = new UI())
+            {
+                var menu = ui.Start("admin", "admin");
+                menu.Hide();
+                var opened = new List<string>();
+                foreach (Button b in menu.Controls.OfType<GroupBox>().SelectMany(g => g.Controls.OfType<Button>()).Where(b => b.Name != "btn_0").ToList())
+                {
+                    opened.Clear();
+                    ui.When<Form>(f => { opened.Add(f.GetType().Name); f.Close(); });
+                    UI.Call(menu, "MenuItemClickHandler", b, EventArgs.Empty);
+                    Application.DoEvents();
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != menu).ToList())
+                    {
+                        opened.Add(f.GetType().Name);
+                        f.Close();
+                    }
+                    // Tools 5 and 7 answer "No disponible".
+                    Assert.True(opened.Count > 0 || ui.Messages.Remove("No disponible " + b.Name.Substring(4)), b.Name + " " + b.Text.Trim());
+                }
             }
         }
     }

@@ -50,7 +50,7 @@ namespace POS.Tests
                     f.DialogResult = buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.Yes;
                     continue;
                 }
-                int i = answers.FindIndex(a => a.Key == f.GetType());
+                int i = answers.FindIndex(a => a.Key.IsInstanceOfType(f));
                 if (i < 0) continue;
                 var act = answers[i].Value;
                 answers.RemoveAt(i);
