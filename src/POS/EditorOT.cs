@@ -64,21 +64,6 @@ namespace POS
             if (editar && id.Equals("")) Close();
         }
 
-        /// <summary>
-        /// Return in the RUT box fills the customer's name, email and phone when the code exists.
-        /// </summary>
-        private void InputRut_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode != Keys.Return) return;
-            JObject c = (JObject)JsonConvert.DeserializeObject(service.consultarCliente(inputRut.Text.Trim()));
-            if (c.ContainsKey("error")) return;
-            inputRut.Text = c["code"].ToString();
-            inputNombre.Text = c["name"].ToString();
-            inputEmail.Text = c["email"].ToString();
-            inputFono.Text = c["phone"].ToString().Equals("") ? c["cellphone"].ToString() : c["phone"].ToString();
-            inputArticulo.Select();
-        }
-
         private void BtnGuardar_Click(object sender, EventArgs e)
         {
             JObject res = (JObject)JsonConvert.DeserializeObject(service.guardarOT(id, inputRut.Text.Trim(), inputNombre.Text.Trim(), inputFono.Text.Trim(),
