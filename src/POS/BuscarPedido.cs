@@ -429,6 +429,7 @@ namespace POS
             documento.customerCellphone = data["customerCellphone"].ToString();
             documento.customerActivity = data["customerActivity"].ToString();
             documento.customerContact = data["customerContact"].ToString();
+            documento.comment = data["comment"].ToString();
 
             documento.closed = data["closed"].Value<int>();
             documento.ot = data["ot"].Value<int>();
@@ -476,8 +477,8 @@ namespace POS
                 bw.Write((char)0x40);
 
                 PosExt.SendText(bw, "FECHA INGRESO: " + DateTime.Now.ToString("dd'/'MM'/'yyyy HH:mm"));
-                PosExt.SendText(bw, "PROVEEDOR: " + documento.sellername);
-                PosExt.SendText(bw, "RAZON SOCIAL: "+ documento.sellername);
+                PosExt.SendText(bw, "PROVEEDOR: " + documento.customerCode);
+                PosExt.SendText(bw, "RAZON SOCIAL: "+ documento.customerName);
                 PosExt.SendText(bw, "FACTURA: " + documento.comment);
                 PosExt.FeedLines(bw, 1);
                 PosExt.SendText(bw, "=======================================");
@@ -506,12 +507,12 @@ namespace POS
                 PosExt.FeedLines(bw, 2);
                 PosExt.SendText(bw, "-------------------------------");
 
-                // IVA is computed here as 19% of documento.Total, rounded to whole pesos, and
-                // added to it. Example: Total 10000 gives IVA 1900 and Total 11900.
-                double Iva = Math.Round(((double)documento.Total * (19.0 / 100.0)), 0);
-                double Tot = ((double)documento.Total + Iva);
+                // IVA is computed here as 19% of documento.Neto, rounded to whole pesos, and
+                // added to it. Example: Neto 10000 gives IVA 1900 and Total 11900.
+                double Iva = Math.Round(((double)documento.Neto * (19.0 / 100.0)), 0);
+                double Tot = ((double)documento.Neto + Iva);
 
-                PosExt.SendText(bw, "Neto:".PadRight(18, ' ') + "$ " + documento.Total.ToString("N0").PadLeft(12,' '));
+                PosExt.SendText(bw, "Neto:".PadRight(18, ' ') + "$ " + documento.Neto.ToString("N0").PadLeft(12,' '));
                 PosExt.SendText(bw, "IVA:".PadRight(18, ' ') + "$ " + Iva.ToString("N0").PadLeft(12, ' '));
                 PosExt.SendText(bw, "Total:".PadRight(18, ' ') + "$ " + Tot.ToString("N0").PadLeft(12,' '));
 

@@ -197,6 +197,7 @@ namespace POS
       // activeLine of -1 means no grid line is being edited.
       this.KeyPreview = true;
       this.activeLine = -1;
+      GridBinding.Follow(this.resultados, this.dt);
       this.resultados.DataSource = this.dt;
       // The columns are added after the grid is bound to dt, which is why DataSource is assigned
       // again below before the widths are set by index.

@@ -96,7 +96,7 @@ static class Docs {
         // purchase orders (type 12)
         app.MapGet("/orders", (HttpRequest r) => {
             string code = Q(r, "code"), name = Q(r, "name"), order = Q(r, "order"), invoice = Q(r, "folio");
-            return J(docs.Where(d => d.type == 12 && Like(d.customerCode, code) && Like(d.customerName, name) && (order == "" || d.folio == order) && Like(d.comment, invoice))
+            return J(docs.Where(d => d.type == 12 && Like(Rut(d.customerCode), Rut(code)) && Like(d.customerName, name) && (order == "" || d.folio == order) && Like(d.comment, invoice))
                 .OrderByDescending(d => d.created).Select(d => new {
                     d.id, d.folio, d.customerCode, d.customerName, d.comment, created_at_es = Es(d.created), total = Int(d.total),
                     status_name = Status(d), d.closed, d.nullified,

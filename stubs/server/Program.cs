@@ -161,6 +161,8 @@ static class H {
     public static int Int(double d) => (int)Math.Round(d, MidpointRounding.AwayFromZero);
     public static bool Eq(string a, string b) => string.Equals(a?.Trim(), b?.Trim(), StringComparison.OrdinalIgnoreCase);
     public static bool Like(string field, string filter) => filter == "" || (field ?? "").Contains(filter, StringComparison.OrdinalIgnoreCase);
+    /// <summary>A RUT as the client's masked boxes send it ("_" prompts, no literals) or as stored: digits and check digit only.</summary>
+    public static string Rut(string s) => (s ?? "").Replace("_", "").Replace(".", "").Replace("-", "");
     public static JsonArray Arr(string s) { try { return JsonNode.Parse(s) as JsonArray ?? new(); } catch { return new(); } }
     public static string Es(DateTime d) => d.ToString("dd-MM-yyyy");
     public static string Hm(DateTime d) => d.ToString("HH:mm");
@@ -346,7 +348,7 @@ static class Master {
     static void MapParty(WebApplication app, string route, List<Party> list, string what) {
         app.MapGet("/" + route, (HttpRequest r) => {
             string code = Q(r, "code"), name = Q(r, "name");
-            return J(list.Where(p => Like(p.code, code) && Like(p.name, name)).OrderBy(p => p.name));
+            return J(list.Where(p => Like(Rut(p.code), Rut(code)) && Like(p.name, name)).OrderBy(p => p.name));
         });
         app.MapGet($"/{route}/{{code}}", (string code) => list.FirstOrDefault(p => Eq(p.code, code.Replace(".", ""))) is { } p ? J(p) : Err($"{what} {code} no existe"));
         app.MapPost($"/{route}/save", (HttpRequest r) => {

@@ -18,7 +18,7 @@ namespace POS.Tests
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         public readonly List<string> Messages = new List<string>();
-        readonly List<KeyValuePair<Type, Action<Form>>> answers = new List<KeyValuePair<Type, Action<Form>>>();
+        readonly List<KeyValuePair<Type, Action<object>>> answers = new List<KeyValuePair<Type, Action<object>>>();
         readonly Timer timer = new Timer { Interval = 50 };
 
         public static readonly string Spool = Environment.GetEnvironmentVariable("POS_SPOOL");
@@ -31,11 +31,12 @@ namespace POS.Tests
         }
 
         /// <summary>
-        /// The next time a form of type T shows, act on it (fill it in, click its button).
+        /// The next time a form of type T shows, act on it (fill it in, click its button). T may
+        /// also be a common dialog (SaveFileDialog, OpenFileDialog): see Choose.
         /// </summary>
-        public UI When<T>(Action<T> act) where T : Form
+        public UI When<T>(Action<T> act) where T : class
         {
-            answers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
+            answers.Add(new KeyValuePair<Type, Action<object>>(typeof(T), f => act((T)f)));
             return this;
         }
 
@@ -50,11 +51,15 @@ namespace POS.Tests
                     f.DialogResult = buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.Yes;
                     continue;
                 }
-                int i = answers.FindIndex(a => a.Key.IsInstanceOfType(f));
+                // Mono shows a common dialog in a form of its own, whose owner is the dialog.
+                object shown = f.GetType().Name == "DialogForm" ? f.GetType().GetField("owner", All).GetValue(f) : f;
+                int i = answers.FindIndex(a => a.Key.IsInstanceOfType(shown));
                 if (i < 0) continue;
                 var act = answers[i].Value;
                 answers.RemoveAt(i);
-                act(f);
+                // Acted on after this tick: Mono fires no tick while one runs, so the dialogs that
+                // the act opens would not be answered.
+                f.BeginInvoke((Action)(() => { if (!f.IsDisposed) act(shown); }));
             }
         }
 
@@ -70,14 +75,30 @@ namespace POS.Tests
             return Application.OpenForms.Cast<Form>().LastOrDefault(f => f is Cotizador || f is Modulos);
         }
 
+        /// <summary>
+        /// Types a file name into a file dialog shown under Mono and presses its Open or Save button.
+        /// </summary>
+        public static void Choose(FileDialog dialog, string file)
+        {
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", All).GetValue(dialog)).Text = file;
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", All).Invoke(dialog, new object[] { null, EventArgs.Empty });
+        }
+
+        // Get and Call also reach the private members of a base form (DevolucionesProveedor : IngresoMercancias).
         public static T Get<T>(object o, string name)
         {
-            return (T)o.GetType().GetField(name, All).GetValue(o);
+            var t = o.GetType();
+            while (t.GetField(name, All) == null) t = t.BaseType;
+            return (T)t.GetField(name, All).GetValue(o);
         }
 
         public static object Call(object o, string name, params object[] args)
         {
-            return o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+            for (var t = o.GetType(); ; t = t.BaseType)
+            {
+                var m = t.GetMethods(All).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+                if (m != null) return m.Invoke(o, args);
+            }
         }
 
         /// <summary>
