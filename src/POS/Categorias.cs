@@ -432,6 +432,11 @@ namespace POS
                 {
                     service.err(jsonResult["error"].ToString());
                 }
+                else
+                {
+                    button1_Click(sender, e);
+                    refrescar();
+                }
             }
         }
     }
