@@ -431,14 +431,16 @@ static class Docs {
         return J(new { url = "/files/" + file });
     }
 
-    /// <summary>Stand-in for the tax authority's stamp: a 1-bit BMP drawn from a hash of the fiscal data.</summary>
+    /// <summary>Stand-in for the tax authority's stamp: a 1-bit PNG drawn from a hash of the fiscal data (mono reads
+    /// a BMP's resolution as 0, which the client's SetResolution refuses).</summary>
     static string Stamp(Doc d) {
         var seed = Encoding.UTF8.GetBytes($"{db.company.rut}|{d.fiscal_code}|{d.fiscal_num}|{Int(d.total)}|{d.closedAt:O}");
         var bits = Enumerable.Range(0, 4).SelectMany(i => SHA256.HashData(seed.Append((byte)i).ToArray())).ToArray();   // 1024 bits
         const int cols = 64, rows = 16, m = 4, pad = 8, W = cols * m + 2 * pad, Hh = rows * m + 2 * pad;
-        int stride = (W + 31) / 32 * 4;
-        var px = Enumerable.Repeat((byte)0xFF, stride * Hh).ToArray();   // palette index 1 = white
-        void Black(int x, int y) { int row = Hh - 1 - y; px[row * stride + x / 8] &= (byte)~(0x80 >> (x % 8)); }
+        int stride = (W + 7) / 8 + 1;   // each row starts with its filter byte (0)
+        var px = new byte[stride * Hh];
+        for (int y = 0; y < Hh; y++) Array.Fill(px, (byte)0xFF, y * stride + 1, stride - 1);   // 1 = white
+        void Black(int x, int y) { px[y * stride + 1 + x / 8] &= (byte)~(0x80 >> (x % 8)); }
         for (int y = 0; y < Hh; y++) for (int x = 0; x < W; x++) {
             bool frame = x < 2 || y < 2 || x >= W - 2 || y >= Hh - 2;
             int cx = (x - pad) / m, cy = (y - pad) / m, bit = cy * cols + cx;
@@ -446,11 +448,20 @@ static class Docs {
             if (frame || (inside && (bits[bit / 8] >> (bit % 8) & 1) == 1)) Black(x, y);
         }
         using var ms = new MemoryStream();
-        using var w = new BinaryWriter(ms);
-        w.Write((byte)'B'); w.Write((byte)'M'); w.Write(62 + px.Length); w.Write(0); w.Write(62);
-        w.Write(40); w.Write(W); w.Write(Hh); w.Write((short)1); w.Write((short)1); w.Write(0); w.Write(px.Length); w.Write(2835); w.Write(2835); w.Write(2); w.Write(2);
-        w.Write(0); w.Write(0x00FFFFFF); w.Write(px);
-        w.Flush();
+        static byte[] BE(int v) => new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
+        void Chunk(string type, byte[] data) {
+            var td = Encoding.ASCII.GetBytes(type).Concat(data).ToArray();
+            uint c = 0xFFFFFFFF;
+            foreach (var b in td) { c ^= b; for (int k = 0; k < 8; k++) c = (c >> 1) ^ (0xEDB88320 & (0 - (c & 1))); }
+            ms.Write(BE(data.Length)); ms.Write(td); ms.Write(BE((int)~c));
+        }
+        ms.Write(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10 });
+        Chunk("IHDR", BE(W).Concat(BE(Hh)).Concat(new byte[] { 1, 0, 0, 0, 0 }).ToArray());   // 1-bit grey
+        using (var z = new MemoryStream()) {
+            using (var zs = new System.IO.Compression.ZLibStream(z, System.IO.Compression.CompressionLevel.Optimal)) zs.Write(px);
+            Chunk("IDAT", z.ToArray());
+        }
+        Chunk("IEND", Array.Empty<byte>());
         return Convert.ToBase64String(ms.ToArray());
     }
 
