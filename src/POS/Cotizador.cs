@@ -3339,7 +3339,8 @@ namespace POS
 
                     documento.ForzarPrecioLinea(e.RowIndex, bruto);
 
-                    rebuild();
+                    // The grid is still ending the edit: it is refilled once that is done.
+                    BeginInvoke((Action)rebuild);
                 }
                 catch (Exception error1)
                 {
@@ -3367,7 +3368,7 @@ namespace POS
                 }
 
                 documento.EditaCantidadLinea(e.RowIndex, cant);
-                rebuild();
+                BeginInvoke((Action)rebuild);
 
 
 
