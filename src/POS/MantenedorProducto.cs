@@ -1607,9 +1607,9 @@ namespace POS
             if (dtPrecios.SelectedRows.Count > 0)
             {
                 var x = dtPrecios.SelectedRows[0].Index;
-                // Removing the grid row also deletes the bound DataRow from precios, so the next
+                // Removing the DataRow from precios, the table the grid is bound to, so the next
                 // save() no longer sends it.
-                dtPrecios.Rows.RemoveAt(x);
+                precios.Rows.RemoveAt(x);
                 dtPrecios.ClearSelection();
                 precio_borra.Enabled = false;
             }

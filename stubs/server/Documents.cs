@@ -141,7 +141,7 @@ static class Docs {
         // work orders
         app.MapGet("/works", (HttpRequest r) => {
             string code = Q(r, "code"), name = Q(r, "name"), item = Q(r, "item"), id = WorkId(Q(r, "id"));
-            return J(db.works.Where(w => Like(w.customer_code, code) && Like(w.customer_name, name) && Like(w.customer_item, item) && (id == "" || w.id == id))
+            return J(db.works.Where(w => Like(Rut(w.customer_code), Rut(code)) && Like(w.customer_name, name) && Like(w.customer_item, item) && (id == "" || w.id == id))
                 .OrderByDescending(w => w.received).Select(WorkObj));
         });
         app.MapGet("/works/{folio}", (string folio) => db.works.FirstOrDefault(w => w.id == WorkId(folio)) is { } w ? J(WorkObj(w)) : Err($"OT {folio} no existe"));

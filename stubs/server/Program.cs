@@ -241,6 +241,7 @@ static class Master {
             var code = F(r, "code").Trim();
             if (code == "" || code == "-1") return Err("Debe indicar el código del vendedor");
             var s = db.sellers.FirstOrDefault(x => x.username == code);
+            if (s != null && F(r, "mode") == "NEW") return Err($"El vendedor {code} ya existe");
             if (s == null) db.sellers.Add(s = new Seller { username = code });
             s.name = F(r, "name").Trim(); s.active = F(r, "active") == "0" ? "0" : "1";
             return J(SellerObj(s));
@@ -258,6 +259,7 @@ static class Master {
             var role = db.roles.FirstOrDefault(x => x.id == rn || Eq(x.name, rn));
             if (role == null) return Err("Perfil no existe");
             var u = S.UserOf(code);
+            if (u != null && F(r, "mode") == "NEW") return Err($"El usuario {code} ya existe");
             if (u == null) {
                 if (F(r, "passwd") == "") return Err("Debe indicar la contraseña");
                 db.users.Add(u = new User { username = code, card = "USR" + (db.users.Count + 1).ToString("D4") });
@@ -299,6 +301,7 @@ static class Master {
             var code = F(r, "code").Trim();
             if (code == "" || F(r, "name").Trim() == "") return Err("Debe indicar código y nombre");
             var w = db.warehouses.FirstOrDefault(x => x.id == code);
+            if (w != null && F(r, "mode") == "NEW") return Err($"La bodega {code} ya existe");
             if (w == null) db.warehouses.Add(w = new Named { id = code });
             w.name = F(r, "name").Trim();
             return J(new { code = w.id, w.name });
@@ -317,6 +320,7 @@ static class Master {
             if (!db.warehouses.Any(w => w.id == wh)) return Err("Bodega no existe");
             if (code == "" || code.Contains('-') || code.Contains(',')) return Err("Código de ubicación inválido");
             var l = db.locations.FirstOrDefault(x => x.code == code && x.warehouse_code == wh);
+            if (l != null && F(r, "mode") == "NEW") return Err($"La ubicación {code} ya existe");
             if (l == null) db.locations.Add(l = new Location { code = code, warehouse_code = wh });
             l.name = F(r, "name").Trim();
             return J(l);

@@ -238,6 +238,45 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void FindsAnOTByNumberAndByRutReprintsItAndAttachesIt()
+        {
+            Properties.Settings.Default.printer = "Boleta";
+            using (var ui = new UI())
+            {
+                var c = Open(ui);
+                Type(c, "1012");
+                int ot = (int)JObject.Parse(new Api().guardarOT("", "12345678-5", "Juan Carlos Muñoz", "", "", "Reloj", "Pila", "5000", "jperez", ""))["id"];
+                string otText = "OT" + ot.ToString("D6");
+                string[] byNumber = null, byRut = null;
+                int printed = UI.Printed("Boleta").Length;
+                ui.When<BuscarOT>(f =>
+                {
+                    var grid = UI.Get<DataGridView>(f, "resultados");
+                    Func<string[]> shown = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value?.ToString()).ToArray();
+                    UI.Get<TextBox>(f, "inputOT").Text = ot.ToString();
+                    UI.Call(f, "InputOT_KeyUp", null, new KeyEventArgs(Keys.Return));
+                    byNumber = shown();
+                    UI.Click(f, "BtnImprimir_Click");
+                    UI.Click(f, "Button1_Click");
+                    UI.Get<MaskedTextBox>(f, "inputRut").Text = "123456785";
+                    UI.Call(f, "InputRut_KeyUp", null, new KeyEventArgs(Keys.Return));
+                    byRut = shown();
+                    int i = Array.IndexOf(byRut, otText);
+                    if (i < 0) { f.Close(); return; }
+                    grid.ClearSelection();
+                    grid.Rows[i].Selected = true;
+                    UI.Call(f, "Resultados_KeyUp", null, new KeyEventArgs(Keys.Return));
+                });
+                UI.Click(c, "BtnConfig_Click");
+                Assert.Equal(new[] { otText }, byNumber);
+                Assert.Contains(otText, byRut);
+                Assert.Contains("ORDEN DE TRABAJO " + otText, UI.Printed("Boleta").Skip(printed).Single());
+                Assert.Equal(otText, UI.Get<Label>(c, "labelOT").Text);
+                Assert.Equal(ot, (int)Stored(Folio(c))["ot"]);
+            }
+        }
+
+        [Fact]
         public void StepsBackAndForthBetweenQuotes()
         {
             using (var ui = new UI())

@@ -264,6 +264,37 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void ANewRecordWithACodeThatExistsIsRefusedAndTheOldOneKept()
+        {
+            using (var ui = new UI())
+            {
+                ui.Start("admin", "admin");
+                var api = new Api();
+                Func<Form, string[], string> refused = (e, fields) =>
+                {
+                    e.Show();
+                    ui.Messages.Clear();
+                    Save(e, fields);
+                    Assert.True(e.Visible);
+                    return Assert.Single(ui.Messages);
+                };
+                var usuario = new EditorUsuario("");
+                usuario.Show();
+                UI.Get<ComboBox>(usuario, "comboPerfil").SelectedItem = "Vendedor";
+                UI.Get<ComboBox>(usuario, "comboSucursal").SelectedIndex = 0;
+                Assert.Equal("El usuario caja ya existe", refused(usuario, new[] { "inputCodigo", "caja", "inputNombre", "Otro", "inputPasswd", "otra" }));
+                Assert.Equal("El vendedor jperez ya existe", refused(new EditorVendedor(""), new[] { "inputCodigo", "jperez", "inputNombre", "Otro" }));
+                Assert.Equal("La bodega B01 ya existe", refused(new EditarBodega(0, ""), new[] { "inputCodigo", "B01", "inputNombre", "Otra" }));
+                Assert.Equal("La ubicación A1 ya existe", refused(new EditarBodega(1, "B01"), new[] { "inputCodigo", "A1", "inputNombre", "Otra" }));
+
+                Assert.Equal("Juan Pérez", (string)JObject.Parse(api.consultarVendedores("jperez"))["name"]);
+                Assert.Equal("Pasillo A estante 1", (string)Get(api.consultarUbicaciones("B01")).First(l => (string)l["code"] == "A1")["name"]);
+                Assert.DoesNotContain(Get(api.consultaBodegas()), w => (string)w["name"] == "Otra");
+                Assert.IsType<Cotizador>(ui.Start("caja", "1234"));
+            }
+        }
+
+        [Fact]
         public void EditorsRefuseAMissingRequiredFieldWithAMessage()
         {
             using (var ui = new UI())

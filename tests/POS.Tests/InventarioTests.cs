@@ -121,6 +121,37 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void ADeletedPriceTierIsNotSavedAgain()
+        {
+            using (var ui = new UI())
+            {
+                ui.Start("admin", "admin");
+                var code = NewCode();
+                var tiers = new DataTable();
+                foreach (var column in new[] { "Tipo", "Cant.", "Valor" }) tiers.Columns.Add(column);
+                tiers.Rows.Add("Desde", "6", "900");
+                tiers.Rows.Add("Desde", "12", "800");
+                new Api().guardarProducto(code, "PRODUCTO " + code, "1000", "", "", "", "", "", "", "", "1", "1", "", "", tiers, new DataTable());
+                string[] shown = null;
+                ui.When<MantenedorProducto>(f =>
+                {
+                    var grid = UI.Get<DataGridView>(f, "dtPrecios");
+                    grid.ClearSelection();
+                    grid.Rows[0].Selected = true;
+                    UI.Click(f, "precio_borra_Click");
+                    UI.Get<TextBox>(f, "precio_qty").Text = "24";
+                    UI.Get<TextBox>(f, "precio_precio").Text = "700";
+                    UI.Click(f, "precio_save_Click");
+                    shown = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + ":" + r.Cells[2].Value).ToArray();
+                    UI.Click(f, "BtnGuardar_Click");
+                });
+                using (var edit = new MantenedorProducto(code)) edit.ShowDialog();
+                Assert.Equal(new[] { "12:800", "24:700" }, shown);
+                Assert.Equal(new[] { "12:800", "24:700" }, Product(code)["prices"].Select(t => t["qty"] + ":" + t["price"]));
+            }
+        }
+
+        [Fact]
         public void GoodsInFromTheProductAndTheMenuAndGoodsOutMoveItsStock()
         {
             using (var ui = new UI())
