@@ -3087,6 +3087,7 @@ namespace POS
             this.cart.Size = new System.Drawing.Size(709, 369);
             this.cart.TabIndex = 3;
             this.cart.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.cart_CellEndEdit);
+            this.cart.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.cart_DataError);
             this.cart.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.cart_EditingControlShowing);
             this.cart.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.cart_RowEnter);
             // 
@@ -3379,6 +3380,12 @@ namespace POS
 
 
 
+        }
+
+        private void cart_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            // A blank or unparsable price or quantity is not taken: the cell gets its old value back.
+            cart.CancelEdit();
         }
 
         private void cart_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)

@@ -312,5 +312,31 @@ namespace POS.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ABlankPriceOrQuantityCellKeepsItsValueAndTheCounterGoesOn()
+        {
+            using (var ui = new UI())
+            {
+                var c = Caja(ui);
+                Type(c, "1007");
+                Type(c, "1013");
+                var cart = UI.Get<DataGridView>(c, "cart");
+                foreach (int column in new[] { 3, 1 })
+                {
+                    cart.CurrentCell = cart[column, 0];
+                    cart.BeginEdit(true);
+                    cart.EditingControl.Text = "";
+                    cart.EndEdit();
+                    Application.DoEvents();
+                    Assert.False(cart.IsCurrentCellInEditMode);
+                }
+                Assert.Equal(new[] { 1, 7990 }, Ints(Stored(Folio(c))["lines"][0], "quantity", "price"));
+
+                UI.Call(c, "KeyEvent", null, new KeyEventArgs(Keys.F5));
+                Type(c, "1012");
+                Assert.Equal(25000, (int)Stored(Folio(c))["lines"].Single()["price"]);
+            }
+        }
     }
 }
