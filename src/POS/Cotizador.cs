@@ -3385,7 +3385,9 @@ namespace POS
         private void cart_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
             // A blank or unparsable price or quantity is not taken: the cell gets its old value back.
+            // The grid takes the focus back from the editing box, or the shortcut keys go nowhere.
             cart.CancelEdit();
+            cart.Focus();
         }
 
         private void cart_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)

@@ -330,6 +330,7 @@ namespace POS.Tests
                     cart.EndEdit();
                     Application.DoEvents();
                     Assert.False(cart.IsCurrentCellInEditMode);
+                    Assert.True(cart.Focused);
                 }
                 Assert.Equal(new[] { 1, 7990 }, Ints(Stored(Folio(c))["lines"][0], "quantity", "price"));
 
