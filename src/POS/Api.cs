@@ -1353,15 +1353,13 @@ namespace POS {
         #region AgregarRetiro
         public string AgregarRetiro(double monto, string caja, string store, string user, string pass) {
             // Unlike the other calls, this resource is a query string on the base URL rather than
-            // a path, and the body is built by hand. Values are concatenated without URL encoding,
-            // so an '&' or '=' in a password or field would split the body. No wait cursor is set
-            // here.
+            // a path, and the body is built by hand. Each value is URL-encoded, so an '&' or '=' in a
+            // password or field cannot split the body. No wait cursor is set here.
             var myRequest = new RestRequest("?action=agregarRetiro", Method.POST);
             myRequest.AddHeader("Authorization", token);
             myRequest.AddHeader("content-type", "application/x-www-form-urlencoded");
-            // The number is turned into text with double.ToString, which uses the current culture.
-            // Under a comma-decimal culture, 1.5 is sent as "1,5".
-            myRequest.AddParameter("application/x-www-form-urlencoded", "caja=" + caja + "&user=" + user + "&pass=" + pass + "&store=" + store + "&monto=" + monto, ParameterType.RequestBody);
+            // The number is written with a dot whatever the culture: 1.5 is sent as "1.5".
+            myRequest.AddParameter("application/x-www-form-urlencoded", "caja=" + Uri.EscapeDataString(caja) + "&user=" + Uri.EscapeDataString(user) + "&pass=" + Uri.EscapeDataString(pass) + "&store=" + Uri.EscapeDataString(store) + "&monto=" + monto.ToString(System.Globalization.CultureInfo.InvariantCulture), ParameterType.RequestBody);
 
             var resp = client.Execute(myRequest);
             return resp.Content;
@@ -1384,7 +1382,7 @@ namespace POS {
         /// Saves a product form-encoded. Price tiers and related products are sent as JSON array
         /// strings inside single form fields.
         /// </summary>
-        public string guardarProducto(string code, string description, string price, string descriptionweb, string priceweb, string linea, string grupo, string subgrupo, string ubicas, string provider, string enableSales, string enableWeb, string grupoweb, string image, DataTable precios, DataTable relacionados) {
+        public string guardarProducto(string code, string description, string price, string descriptionweb, string priceweb, string linea, string grupo, string subgrupo, string ubicas, string provider, string enableSales, string enableWeb, string grupoweb, string image, DataTable precios, DataTable relacionados, string packageQuantity) {
             Cursor.Current = Cursors.WaitCursor;
             Console.WriteLine("API::/product/save - ubicas: " + ubicas);
             var myRequest = new RestRequest("/product/save", RestSharp.Method.POST);
@@ -1407,6 +1405,7 @@ namespace POS {
             myRequest.AddParameter("enableSales", enableWeb);
             myRequest.AddParameter("grupoWeb", grupoweb);
             myRequest.AddParameter("image", image);
+            myRequest.AddParameter("packageQuantity", packageQuantity);
 
             var Array = new JsonArray();
             // An empty table still sends "prices" as an empty JSON array, never leaving the key

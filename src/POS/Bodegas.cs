@@ -225,10 +225,10 @@ namespace POS
             // Header clicks report a negative index and are ignored.
             if (e.ColumnIndex < 0 || e.RowIndex < 0) return;
 
-            // Reads by row index from the table; with Automatic sorting on the grid columns, a
-            // sorted view can show rows in a different order than the table.
-            activeCode = familias.Rows[e.RowIndex][0].ToString();
-            activeName = familias.Rows[e.RowIndex][1].ToString();
+            // Reads the clicked grid row: with Automatic sorting on the grid columns, a sorted view
+            // can show rows in a different order than the table.
+            activeCode = detvendedores.Rows[e.RowIndex].Cells[0].Value.ToString();
+            activeName = detvendedores.Rows[e.RowIndex].Cells[1].Value.ToString();
 
             this.btnEditar.Enabled = true;
             this.btnEliminar.Enabled = true;

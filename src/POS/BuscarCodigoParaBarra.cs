@@ -41,7 +41,8 @@ namespace POS
             inputQty.Text = "1";
             inputQty.Focus();
             inputQty.SelectAll();
-            btnPrint.Enabled = true;
+            // A code that the lookup refused leaves nothing to print.
+            btnPrint.Enabled = codigo != null;
         }
 
         private void ConsultarCotizacion_Load(object sender, EventArgs e)

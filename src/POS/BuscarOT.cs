@@ -164,7 +164,7 @@ namespace POS
 
         /// <summary>
         /// Shortcuts go through PerformClick, so a disabled button ignores its key the same way it
-        /// ignores a click.
+        /// ignores a click. A space typed in a text box is text, not a reprint.
         /// </summary>
         private void BuscarOT_KeyUp(object sender, KeyEventArgs e)
         {
@@ -172,7 +172,7 @@ namespace POS
                 btnLimpiar.PerformClick();
             else if (e.KeyCode == Keys.F9)
                 btnCrear.PerformClick();
-            else if (e.KeyCode == Keys.Space)
+            else if (e.KeyCode == Keys.Space && !(ActiveControl is TextBoxBase))
                 btnImprimir.PerformClick();
             else if (e.KeyCode == Keys.F1)
             { 

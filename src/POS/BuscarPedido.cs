@@ -338,13 +338,14 @@ namespace POS
 
         /// <summary>
         /// This fires on every row state change, including changes during the grid's own rebinding.
-        /// The folio is read from column 2 of the bound table at the event row's index.
+        /// The folio is read from column 2 of the event's grid row, which a sorted grid shows in
+        /// another order than the bound table.
         /// </summary>
         private void Resultados_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
         {
             if (dt.Rows.Count > 0)
             {
-                folioActivo = dt.Rows[e.Row.Index][2].ToString();
+                folioActivo = e.Row.Cells[2].Value.ToString();
                 labelPedido.Text = folioActivo;
                 gbp1.Visible = true;
             }
@@ -369,28 +370,30 @@ namespace POS
                 if (folioActivo.Equals("")) { return; }
 
                 // The order is reloaded from the service before printing, so the receipt reflects
-                // its current server state.
-                loadFolioActivo();
+                // its current server state; an order that does not load is not printed.
+                if (!loadFolioActivo()) { return; }
                 
                 Print(this.printboxPedido.Text, ImprimirVista());
             }
         }
 
         /// <summary>
-        /// If the service returns an "error" key, the message is shown and documento is left
-        /// unchanged.
+        /// If the service returns an "error" key, the message is shown, documento is left
+        /// unchanged and false is returned.
         /// </summary>
-        private void loadFolioActivo()
+        private bool loadFolioActivo()
         {
             JObject jdata = (JObject)JsonConvert.DeserializeObject(service.consultarPedido(folioActivo));
 
             if (jdata.ContainsKey("error"))
             {
                 service.err(jdata["error"].ToString());
+                return false;
             }
             else
             {
                 renderDocument(jdata);
+                return true;
             }
         }
 
@@ -570,7 +573,7 @@ namespace POS
         {
             // A header double-click reports row index -1, so it is ignored.
             if (e.RowIndex < 0) { return; }
-            modificarPedido(dt.Rows[Convert.ToInt32(e.RowIndex.ToString())][2].ToString());
+            modificarPedido(resultados.Rows[e.RowIndex].Cells[2].Value.ToString());
         }
 
         private void modificarPedidoContext(object sender, EventArgs e)
@@ -609,8 +612,8 @@ namespace POS
         }
 
         /// <summary>
-        /// The edit and void items are added only when the right-click lands on a data row. A click
-        /// elsewhere shows an empty menu.
+        /// The edit and void items are added only when the right-click lands on a data row, which
+        /// it selects, since they act on the selected row. A click elsewhere shows an empty menu.
         /// </summary>
         private void Resultados_MouseClick(object sender, MouseEventArgs e)
         {
@@ -619,6 +622,8 @@ namespace POS
                 System.Windows.Forms.ContextMenu menu = new System.Windows.Forms.ContextMenu();
                 if (resultados.HitTest(e.X, e.Y).RowIndex >= 0)
                 {
+                    resultados.ClearSelection();
+                    resultados.Rows[resultados.HitTest(e.X, e.Y).RowIndex].Selected = true;
                     menu.MenuItems.Add("Modificar el pedido", new EventHandler(modificarPedidoContext));
                     menu.MenuItems.Add("-");
                     menu.MenuItems.Add("Anular el pedido", new EventHandler(anularPedidoContext));
@@ -644,7 +649,7 @@ namespace POS
             {
                 if (folioActivo.Equals("")) { return; }
 
-                loadFolioActivo();
+                if (!loadFolioActivo()) { return; }
 
                 int i = 0;
                 string code1 = "";

@@ -138,12 +138,11 @@ namespace POS
                 // Delete goes to categories for mode 0 and to families otherwise, the same split
                 // that refrescar uses.
                 if (this.mode == 0)
-                    service.borrarCategoria(this.id);
+                    ret = service.borrarCategoria(this.id);
                 else
-                    service.borrarFamilia(this.id);
+                    ret = service.borrarFamilia(this.id);
                 
-                // ret stays empty here, so the service reply is not checked and the list is always
-                // refreshed after a delete.
+                // An error in the reply is shown; otherwise the list is refreshed.
                 JObject jsonResult = (JObject)JsonConvert.DeserializeObject(ret);
                 if (jsonResult != null && jsonResult.ContainsKey("error"))
                 {
@@ -189,8 +188,8 @@ namespace POS
                 
                 // id and name persist after a refresh, and editing, deleting and moving all act on
                 // them.
-                id = familias.Rows[e.RowIndex][0].ToString();
-                name = familias.Rows[e.RowIndex][1].ToString();
+                id = detvendedores.Rows[e.RowIndex].Cells[0].Value.ToString();
+                name = detvendedores.Rows[e.RowIndex].Cells[1].Value.ToString();
 
                 btnEditar.Enabled = true;
                 this.moveAllCategory.Enabled = true;

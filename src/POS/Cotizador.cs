@@ -735,10 +735,10 @@ namespace POS
                 return;
             }
 
-            if (code.Length == 8 && code.Substring(0, 2).Equals("OT"))
+            // OT and six digits name a work order; any other code goes on to the product lookup.
+            if (code.Length == 8 && code.Substring(0, 2).Equals("OT") && int.TryParse(code.Substring(2), out _))
             {
                 code = code.Replace("OT", "");
-                // The remaining six characters must be digits, or Convert throws.
                 this.documento.ot = Convert.ToInt32(code);
                 this.labelOT.Visible = true;
                 this.labelOT.Text = "OT" + this.documento.ot.ToString().PadLeft(6, '0');

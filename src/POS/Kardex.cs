@@ -238,6 +238,11 @@ namespace POS
             buscar(0);
         }
 
+        private void BtnSalir_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         private void Kardex_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
@@ -398,6 +403,7 @@ namespace POS
             this.btnSalir.TabIndex = 7;
             this.btnSalir.Text = "Salir (ESC)";
             this.btnSalir.UseVisualStyleBackColor = true;
+            this.btnSalir.Click += new EventHandler(this.BtnSalir_Click);
             // 
             // btnExcel
             // 

@@ -115,7 +115,7 @@ namespace POS
         public void addAlias(String alias)
         {
 
-            barcodes.Add(alias);
+            this.alias.Add(alias);
         }
 
         /// <summary>

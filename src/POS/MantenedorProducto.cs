@@ -315,8 +315,7 @@ namespace POS
             providers.ValueMember = "Key";
             providers.DropDownStyle = ComboBoxStyle.DropDownList;
 
-            // An empty code means a new product. Only the "error" key of the next-article reply is
-            // inspected here.
+            // An empty code means a new product, which takes the code of the next-article reply.
             if (code.Equals(""))
             {
                 JObject json = (JObject)JsonConvert.DeserializeObject(service.consultarProximoArticulo());
@@ -327,6 +326,7 @@ namespace POS
                     return;
                 }
 
+                inputCode.Text = json["code"].ToString();
                 code = inputCode.Text;
                 inputCosto.Enabled = false;
 
@@ -472,7 +472,8 @@ namespace POS
                 comboNuevoGrupo.Text,
                 photoPath.Text,
                 precios,
-                relacionados
+                relacionados,
+                packageQuantity.Text.Trim()
             );
             Console.WriteLine("postserver: " + resultado);
             JObject json = (JObject)JsonConvert.DeserializeObject(resultado);
@@ -1573,7 +1574,7 @@ namespace POS
             }
             catch (Exception ex)
             {
-
+                WaitAllOff();
                 MessageBox.Show(ex.Message);
             }
         }

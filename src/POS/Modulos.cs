@@ -48,9 +48,16 @@ namespace POS
                 grupo.Text = item["name"].ToString();
 
                 // A group with more than five items takes double width and counts as two slots,
-                // which is why per is bumped here and again below.
+                // which is why per is bumped here and again below. It does not fit in the last slot
+                // of a row, so there it starts the next row.
                 if (rows.Count > 5)
                 {
+                    if (per % 3 == 2)
+                    {
+                        per++;
+                        Ypos = Ypos + 305;
+                        Ymar = 23;
+                    }
                     grupo.Size = new Size(660, 290);
                     grupo.Location = new Point(Ymar, Ypos);
                     per++;
@@ -111,14 +118,14 @@ namespace POS
                     per++;
                     this.Controls.Add(grupo);
                     // Three slots per row: a full row moves down 305 px and back to the left
-                    // margin. A wide group that lands on a multiple of three skips the extra step,
-                    // e.g. per going 1 to 3 wraps after one narrow and one wide group.
+                    // margin, e.g. per going 1 to 3 wraps after one narrow and one wide group. A
+                    // wide group moves the next one two slots right.
                     if (per % 3 == 0)
                     {
                         Ypos = Ypos + 305;
                         Ymar = 23;
                     }
-                    else Ymar = Ymar + 340;
+                    else Ymar = Ymar + (rows.Count > 5 ? 680 : 340);
                 }
 
                 ToolStripMenuItem padre = new ToolStripMenuItem();
@@ -317,12 +324,11 @@ namespace POS
 
         private void KeyEvent(object sender, KeyEventArgs e)
         {
-            // Function keys open tools directly; the ContainsKey check looks only at direct child
-            // controls, and side-menu entries are items of menuStrip2 rather than controls, so it
-            // does not find them.
-            if (e.KeyCode == Keys.F7 && !this.Controls.ContainsKey("menu_2")) openTool("2");
-            if (e.KeyCode == Keys.F1 && !this.Controls.ContainsKey("menu_1")) openTool("1");
-            if (e.KeyCode == Keys.F10 && !this.Controls.ContainsKey("menu_10")) openTool("10");
+            // Function keys open tools directly, when the user may use them: side-menu entries
+            // (items of menuStrip2) exist only for the allowed main items.
+            if (e.KeyCode == Keys.F7 && menuStrip2.Items.ContainsKey("menu_2")) openTool("2");
+            if (e.KeyCode == Keys.F1 && menuStrip2.Items.ContainsKey("menu_1")) openTool("1");
+            if (e.KeyCode == Keys.F10 && menuStrip2.Items.ContainsKey("menu_10")) openTool("10");
         }
 
         private void Panel1_Paint(object sender, PaintEventArgs e)

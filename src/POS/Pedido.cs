@@ -134,6 +134,9 @@ namespace POS
         this.documento.comment = result["comment"].ToString();
 
         this.inputFactura.Text = this.documento.comment;
+        // rebuild reads the global discount from these fields, so they show the stored one.
+        this.inputDescGlobalMonto.Text = this.documento.Descuento.ToString();
+        this.inputDescGlobalPorcentaje.Text = this.documento.Porcentaje.ToString();
 
         JArray lineas = JArray.Parse(result["lines"].ToString());
         int bCount = 0;
@@ -503,8 +506,9 @@ namespace POS
         e.Handled = true;
         if (activeLine > -1)
         {
-          // In edit mode Return only rewrites the code cell of the grid row. The product is not
-          // looked up again.
+          // In edit mode Return only rewrites the code of the line and of its grid row. The
+          // product is not looked up again.
+          documento.getLineas()[activeLine].Code = this.inputCode.Text;
           dt.Rows[activeLine][0] = this.inputCode.Text;
           this.resultados.ClearSelection();
           save();
@@ -652,7 +656,8 @@ namespace POS
         // new line being appended.
         if (activeLine > -1)
         {
-          // t holds the product JSON set by the most recent procesaADD call.
+          // t holds the product JSON set by the most recent procesaADD call, or the edited line's
+          // code and description.
           documento.editProductFromRestBuy(activeLine, t, itemQty, itemCompra, itemDescuento, itemUnitario, itemSugerido);
           activeLine = -1;
           cancelEdit();
@@ -678,11 +683,14 @@ namespace POS
 
     private void Resultados_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
     {
-      if (documento.closed == 0)
+      // A header double-click reports row index -1, so it is ignored.
+      if (documento.closed == 0 && e.RowIndex >= 0)
       {
         // activeLine is a row index in dt. It stays valid only while dt rows follow the document's
         // line order, which rebuild provides.
         this.activeLine = e.RowIndex;
+        // Confirming the edit without a new lookup keeps the line's product.
+        t = new JObject { ["code"] = dt.Rows[activeLine][0].ToString(), ["description"] = dt.Rows[activeLine][2].ToString() };
         labelMod.Text = "MODIFICANDO LINEA " + (activeLine + 1).ToString() + "- CODIGO: " + dt.Rows[activeLine][0].ToString();
         labelMod.Visible = true;
         inputModBorrar.Visible = true;
@@ -1020,9 +1028,9 @@ namespace POS
             }
             else
             {
+              int bCount = 0;
               foreach (var linea in detalleData)
               {
-                int bCount = 0;
                 documento.addLinea(new Linea()
                 {
                   Qty = linea["QtyItem"].Value<int>(),

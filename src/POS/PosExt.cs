@@ -129,7 +129,7 @@ namespace POS
             bw.Write((char)27);
             bw.Write((byte)33);
             bw.Write((byte)0x20);
-            bw.Write(text);
+            bw.Write(Encoding.GetEncoding("IBM865").GetBytes(text));
             bw.Write((char)10);
         }
 
@@ -168,7 +168,7 @@ namespace POS
             bw.Write((char)27);
             bw.Write((byte)33);
             bw.Write((byte)0x10);
-            bw.Write(text);
+            bw.Write(Encoding.GetEncoding("IBM865").GetBytes(text));
             bw.Write((char)10);
         }
 
@@ -198,7 +198,7 @@ namespace POS
             bw.Write((char)27);
             bw.Write((byte)33);
             bw.Write((byte)0x30);
-            bw.Write(text);
+            bw.Write(Encoding.GetEncoding("IBM865").GetBytes(text));
             bw.Write((char)10);
         }
 
@@ -231,7 +231,7 @@ namespace POS
             bw.Write((char)27);
             bw.Write((byte)33);
             bw.Write((byte)0x01);
-            bw.Write(" " + text);
+            bw.Write(Encoding.GetEncoding("IBM865").GetBytes(" " + text));
             if (line == true) { bw.Write((char)10); }
 
             bw.Write((char)27);
@@ -250,7 +250,7 @@ namespace POS
             bw.Write((char)27);
             bw.Write((byte)33);
             bw.Write((byte)8);
-            bw.Write(" " + text);
+            bw.Write(Encoding.GetEncoding("IBM865").GetBytes(" " + text));
             if (line == true) { bw.Write((char)10); }
         }
 

@@ -464,6 +464,7 @@ static class Master {
             p.enableSales = F(r, "enableWeb") == "1" ? "1" : "0";
             p.enableWeb = F(r, "enableSales") == "1" ? "1" : "0";
             p.grupo = F(r, "grupoWeb").Trim(); p.image = F(r, "image").Trim();
+            if (Has(r, "packageQuantity")) p.packageQuantity = (int)Num(F(r, "packageQuantity"));
             if (Has(r, "ubicas"))
                 p.ubicas = F(r, "ubicas").Split(',', StringSplitOptions.RemoveEmptyEntries).Select(u => u.Trim().Split('-', 3))
                     .Where(a => a.Length >= 2).Select(a => new Location { warehouse_code = a[0], code = a[1], name = a.Length > 2 ? a[2] : "" }).ToList();

@@ -66,6 +66,9 @@ namespace POS.Tests
                 Type(c, "1004", "9");
                 Assert.Equal(4990, (int)Line(Stored(Folio(c)), "1004")["price"]);
                 Type(c, "1004", "1");
+                var linea = UI.Get<Documento>(c, "documento").Lineas.Single(l => l.Code == "1004");
+                Assert.Equal(new object[] { "CAM29" }, linea.getAlias());
+                Assert.DoesNotContain("CAM29", linea.getBarcodes());
                 var line = Line(Stored(Folio(c)), "1004");
                 Assert.Equal(10, (int)line["quantity"]);
                 Assert.Equal(4490, (int)line["price"]);
@@ -256,6 +259,9 @@ namespace POS.Tests
                     UI.Get<TextBox>(f, "inputOT").Text = ot.ToString();
                     UI.Call(f, "InputOT_KeyUp", null, new KeyEventArgs(Keys.Return));
                     byNumber = shown();
+                    // A space typed in the name box is text: only the button reprints.
+                    f.ActiveControl = UI.Get<TextBox>(f, "inputRz");
+                    UI.Call(f, "BuscarOT_KeyUp", null, new KeyEventArgs(Keys.Space));
                     UI.Click(f, "BtnImprimir_Click");
                     UI.Click(f, "Button1_Click");
                     UI.Get<MaskedTextBox>(f, "inputRut").Text = "123456785";
@@ -361,6 +367,9 @@ namespace POS.Tests
                 var c = Open(ui);
                 Type(c, "NOEXISTE");
                 Assert.Contains("Producto NOEXISTE no existe", ui.Messages);
+                // OT and six characters that are not all digits is a product code too.
+                Type(c, "OT12AB34");
+                Assert.Contains("Producto OT12AB34 no existe", ui.Messages);
                 Assert.Equal(0, UI.Get<DataGridView>(c, "cart").Rows.Count);
                 Assert.Equal("-----", Folio(c));
             }

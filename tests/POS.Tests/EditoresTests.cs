@@ -83,7 +83,15 @@ namespace POS.Tests
                 UI.Click(f, "BtnEliminar_Click");
                 Assert.True(Row(t, 1, renamed) < 0);
                 Assert.DoesNotContain(server(), c => (string)c["name"] == renamed);
-                Assert.Equal(new[] { "Esta seguro?" }, ui.Messages);
+
+                // A delete that the server refuses (the entry is gone already) shows its error.
+                ui.When<EditorCategoria>(e => Save(e, "inputNombre", name));
+                UI.Click(f, "BtnNuevo_Click");
+                Pick(f, "detvendedores", "Detvendedores_CellContentDoubleClick", t, 1, name);
+                string id = (string)server().First(c => (string)c["name"] == name)["id"];
+                if (mode == 0) api.borrarCategoria(id); else api.borrarFamilia(id);
+                UI.Click(f, "BtnEliminar_Click");
+                Assert.Equal(new[] { "Esta seguro?", "Esta seguro?", "No existe" }, ui.Messages);
             }
         }
 
@@ -233,6 +241,29 @@ namespace POS.Tests
                 UI.Click(f, "BtnEliminar_Click");
                 Assert.True(Row(t, 0, wh) < 0);
                 Assert.DoesNotContain(Get(api.consultaBodegas()), w => (string)w["code"] == wh);
+            }
+        }
+
+        [Fact]
+        public void AfterSortingTheGridByAColumnAClickTakesTheRowClicked()
+        {
+            using (var ui = new UI())
+            {
+                ui.Start("admin", "admin");
+                var bodegas = new Bodegas();
+                var categorias = new Categorias();
+                foreach (var f in new Form[] { bodegas, categorias })
+                {
+                    f.Show();
+                    var grid = UI.Get<DataGridView>(f, "detvendedores");
+                    grid.Sort(grid.Columns[1], System.ComponentModel.ListSortDirection.Descending);
+                    Assert.NotEqual(UI.Get<DataTable>(f, "familias").Rows[0][1], grid.Rows[0].Cells[1].Value);
+                    UI.Call(f, "Detvendedores_CellContentDoubleClick", grid, new DataGridViewCellEventArgs(0, 0));
+                }
+                Assert.Equal(UI.Get<DataGridView>(bodegas, "detvendedores").Rows[0].Cells[1].Value, bodegas.activeName);
+                UI.Click(categorias, "moveAllCategory_Click");
+                Assert.Equal("Mover todo desde " + UI.Get<DataGridView>(categorias, "detvendedores").Rows[0].Cells[1].Value + " hasta:",
+                    UI.Get<Label>(categorias, "lblMover").Text);
             }
         }
 

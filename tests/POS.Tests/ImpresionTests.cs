@@ -33,6 +33,15 @@ namespace POS.Tests
                 Assert.Contains("^FDPASEO^FS", jobs[0]);
                 Assert.Contains("$ " + 229990.ToString("N0"), jobs[0]);
                 Assert.Equal("Etiquetas", Properties.Settings.Default.etiqueta);
+
+                // A new product, not saved yet, has no label: the lookup's error shows and printing stays off.
+                form.Close();
+                var producto = new MantenedorProducto("");
+                producto.Show();
+                bool? print = null;
+                ui.When<BuscarCodigoParaBarra>(b => { print = UI.Get<Button>(b, "btnPrint").Enabled; b.Close(); });
+                UI.Click(producto, "InputImprimirCodBarra_Click");
+                Assert.False(print);
             }
         }
     }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -28,7 +29,7 @@ namespace POS.Tests
         static string MakeProduct(int qtyIn = 0)
         {
             var code = NewCode();
-            new Api().guardarProducto(code, "PRODUCTO " + code, "1000", "", "", "", "", "", "", "", "1", "1", "", "", new DataTable(), new DataTable());
+            new Api().guardarProducto(code, "PRODUCTO " + code, "1000", "", "", "", "", "", "", "", "1", "1", "", "", new DataTable(), new DataTable(), "1");
             if (qtyIn > 0) Move(13, code, qtyIn);
             return code;
         }
@@ -39,6 +40,18 @@ namespace POS.Tests
             var doc = new Documento { type = type, comment = "preparación" };
             doc.addLinea(new Linea { Code = code, Description = code, Qty = qty });
             new Api().guardarDocumento(doc);
+        }
+
+        /// <summary>
+        /// A small PNG for the photo dialog. Mono's file dialog, opened on a folder with images, can
+        /// hang as it closes: the program opens it on the Desktop, made here when missing.
+        /// </summary>
+        static string Foto()
+        {
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            var foto = Path.Combine(Path.GetTempPath(), NewCode() + ".png");
+            using (var bmp = new Bitmap(4, 4)) bmp.Save(foto, System.Drawing.Imaging.ImageFormat.Png);
+            return foto;
         }
 
         /// <summary>Types into a box and presses Return on it.</summary>
@@ -75,8 +88,10 @@ namespace POS.Tests
             {
                 var menu = ui.Start("admin", "admin");
                 var code = NewCode();
+                string proposed = null;
                 ui.When<MantenedorProducto>(f =>
                 {
+                    proposed = UI.Get<TextBox>(f, "inputCode").Text;
                     UI.Get<TextBox>(f, "inputCode").Text = code;
                     UI.Get<TextBox>(f, "inputDescription").Text = "CADENA 9V PRUEBA";
                     UI.Get<TextBox>(f, "inputPrecio").Text = "5990";
@@ -85,11 +100,12 @@ namespace POS.Tests
                     UI.Click(f, "precio_save_Click");
                     UI.Click(f, "BtnGuardar_Click");
                 });
+                var next = (string)JObject.Parse(new Api().consultarProximoArticulo())["code"];
                 UI.Call(menu, "openTool", "1");
+                Assert.Equal(next, proposed);
                 Assert.Equal("CADENA 9V PRUEBA", (string)Product(code)["description"]);
 
-                var foto = Path.Combine(Path.GetTempPath(), code + ".png");
-                using (var bmp = new Bitmap(4, 4)) bmp.Save(foto, System.Drawing.Imaging.ImageFormat.Png);
+                var foto = Foto();
                 ui.When<MantenedorProducto>(f =>
                 {
                     Enter(f, "inputCodBarra", "BC" + code, "InputCodBarra_KeyUp");
@@ -103,6 +119,7 @@ namespace POS.Tests
                     UI.Get<TextBox>(f, "precio_precio").Text = "5000";
                     UI.Click(f, "precio_save_Click");
                     UI.Get<TextBox>(f, "inputPrecio").Text = "6490";
+                    UI.Get<TextBox>(f, "packageQuantity").Text = "12";
                     UI.Click(f, "BtnGuardar_Click");
                 });
                 using (var edit = new MantenedorProducto(code)) edit.ShowDialog();
@@ -110,6 +127,7 @@ namespace POS.Tests
                 var p = Product("BC" + code);
                 Assert.Equal(code, (string)p["code"]);
                 Assert.Equal(6490, (int)p["price"]);
+                Assert.Equal(12, (int)p["packageQuantity"]);
                 Assert.Equal(new[] { "10:5500", "50:5000" }, p["prices"].Select(t => t["qty"] + ":" + t["price"]));
                 Assert.Equal("AL" + code, (string)p["alias"].Single()["alias"]);
                 var ubica = JArray.Parse(new Api().consultarProductoUbicaciones(code)).Single();
@@ -117,6 +135,29 @@ namespace POS.Tests
                 using (var web = new WebClient())
                     Assert.Equal(File.ReadAllBytes(foto), web.DownloadData((string)p["imageurl"]));
                 Assert.Empty(ui.Messages);
+            }
+        }
+
+        [Fact]
+        public void AFailedPhotoUploadShowsWhyAndGivesTheFormBack()
+        {
+            using (var ui = new UI())
+            {
+                ui.Start("admin", "admin");
+                var foto = Foto();
+                bool enabled = false;
+                ui.When<MantenedorProducto>(f =>
+                {
+                    // No server listens there.
+                    typeof(Api).GetField("ServiceUrl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(UI.Get<Api>(f, "service"), "http://127.0.0.1:9");
+                    ui.When<OpenFileDialog>(d => UI.Choose(d, foto));
+                    UI.Click(f, "changePhoto_Click");
+                    enabled = f.Controls.Cast<Control>().All(c => c.Enabled) && !UI.Get<Label>(f, "waitLoading").Visible;
+                    f.Close();
+                });
+                using (var edit = new MantenedorProducto("1004")) edit.ShowDialog();
+                Assert.True(enabled);
+                Assert.Single(ui.Messages);
             }
         }
 
@@ -131,7 +172,7 @@ namespace POS.Tests
                 foreach (var column in new[] { "Tipo", "Cant.", "Valor" }) tiers.Columns.Add(column);
                 tiers.Rows.Add("Desde", "6", "900");
                 tiers.Rows.Add("Desde", "12", "800");
-                new Api().guardarProducto(code, "PRODUCTO " + code, "1000", "", "", "", "", "", "", "", "1", "1", "", "", tiers, new DataTable());
+                new Api().guardarProducto(code, "PRODUCTO " + code, "1000", "", "", "", "", "", "", "", "1", "1", "", "", tiers, new DataTable(), "1");
                 string[] shown = null;
                 ui.When<MantenedorProducto>(f =>
                 {
@@ -218,6 +259,7 @@ namespace POS.Tests
                 Assert.Equal("76111222-8 1 3 645000 32250 612750 729172", string.Join(" ", orden["customerCode"], orden["closed"], orden["lines"].Count(),
                     orden["subtotal"], orden["discounts"], orden["neto"], orden["total"]));
                 Assert.Equal(before + 50, Stock("1004"));
+                Assert.Equal(new[] { 0, 1, 2 }, orden["lines"].Select(l => (int)l["lineNo"]));
 
                 Enter(buscar, "inputFactura", "4521", "InputFactura_KeyDown");
                 var grid = UI.Get<DataGridView>(buscar, "resultados");
@@ -238,6 +280,93 @@ namespace POS.Tests
                 Assert.Contains("Anulado con éxito", ui.Messages);
                 Assert.Equal("ANULADO", grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[2].Value == folio).Cells[8].Value);
                 Assert.Equal(before, Stock("1004"));
+            }
+        }
+
+        [Fact]
+        public void AnOpenOrderReopenedKeepsItsGlobalDiscountAndEditsTheLineDoubleClicked()
+        {
+            using (var ui = new UI())
+            {
+                ui.Start("admin", "admin");
+                var pedido = new Pedido();
+                pedido.Show();
+                ui.When<BuscarProveedor>(b => PickSupplier(b, "ciclos"));
+                UI.Click(pedido, "BtnSearch_Click");
+                UI.Get<MaskedTextBox>(pedido, "inputFactura").Text = "4521";
+                UI.Click(pedido, "button3_Click");
+                var folio = UI.Get<Documento>(pedido, "documento").folio;
+                pedido.Close();
+
+                // 50 x 1004, 10 x 1005, 2 x 1001 with a 5 % global discount, saved as it is opened.
+                Func<string> server = () =>
+                {
+                    var o = JObject.Parse(new Api().consultarPedido(folio));
+                    return string.Join(" ", o["lines"].Select(l => l["code"] + "x" + l["quantity"])) + " " + o["discounts"];
+                };
+                pedido = new Pedido(folio);
+                pedido.Show();
+                Assert.Equal("1004x50 1005x10 1001x2 32250", server());
+                Assert.Equal("32250", UI.Get<TextBoxBase>(pedido, "inputDescGlobalMonto").Text);
+
+                // A header double-click edits nothing; a line keeps its product when only its
+                // quantity changes, and takes the code typed in for it.
+                UI.Call(pedido, "Resultados_CellDoubleClick", null, new DataGridViewCellEventArgs(0, -1));
+                UI.Call(pedido, "Resultados_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
+                UI.Get<TextBoxBase>(pedido, "inputQty").Text = "40";
+                UI.Call(pedido, "InputPrecio_KeyUp", null, new KeyEventArgs(Keys.Return));
+                UI.Call(pedido, "Resultados_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 1));
+                Enter(pedido, "inputCode", "1006", "InputCode_KeyUp");
+                pedido.Close();
+                Assert.StartsWith("1004x40 1006x10 1001x2 ", server());
+                Assert.Empty(ui.Messages);
+            }
+        }
+
+        [Fact]
+        public void BuscarPedidoActsOnTheOrderClickedInASortedListAndOnTheRowRightClicked()
+        {
+            using (var ui = new UI())
+            {
+                var menu = ui.Start("admin", "admin");
+                var factura = NewCode();
+                for (int i = 0; i < 2; i++)
+                {
+                    var doc = new Documento { type = 12, comment = factura };
+                    doc.addLinea(new Linea { Code = "1004", Description = "1004", Qty = 1 });
+                    new Api().guardarDocumento(doc);
+                }
+                UI.Call(menu, "openTool", "17");
+                var buscar = Application.OpenForms.OfType<BuscarPedido>().Last();
+                Enter(buscar, "inputFactura", factura, "InputFactura_KeyDown");
+                var grid = UI.Get<DataGridView>(buscar, "resultados");
+                var dt = UI.Get<DataTable>(buscar, "dt");
+
+                // Sorted by folio, the grid shows the two orders in the other order than the table.
+                grid.Sort(grid.Columns[2], System.ComponentModel.ListSortDirection.Ascending);
+                if (Equals(dt.Rows[0][2], grid.Rows[0].Cells[2].Value)) grid.Sort(grid.Columns[2], System.ComponentModel.ListSortDirection.Descending);
+                string first = (string)grid.Rows[0].Cells[2].Value, second = (string)grid.Rows[1].Cells[2].Value;
+                Assert.NotEqual(dt.Rows[0][2], first);
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                Assert.Equal(first, buscar.folioActivo);
+
+                // A right-click on the second row while the first is selected voids the second.
+                // Mono runs a context menu in a loop of its own: another thread has it taken and closed.
+                const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+                Menu shown = null;
+                var cell = grid.GetCellDisplayRectangle(2, 1, true);
+                using (new System.Threading.Timer(_ => buscar.BeginInvoke((Action)(() =>
+                {
+                    var tracker = typeof(Control).GetProperty("ActiveTracker", All).GetValue(buscar);
+                    shown = (Menu)tracker.GetType().GetField("TopMenu", All).GetValue(tracker);
+                    tracker.GetType().GetMethod("Deactivate", All).Invoke(tracker, null);
+                })), null, 300, System.Threading.Timeout.Infinite))
+                    UI.Call(buscar, "Resultados_MouseClick", grid, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0));
+                shown.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Anular el pedido").PerformClick();
+                var status = grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells[2].Value, r => (string)r.Cells[8].Value);
+                Assert.Equal("ANULADO", status[second]);
+                Assert.Equal("PENDIENTE", status[first]);
             }
         }
 
@@ -345,6 +474,8 @@ namespace POS.Tests
                 var xlsx = File.ReadAllBytes(file);
                 Assert.Equal("PK", Encoding.ASCII.GetString(xlsx, 0, 2));
                 Assert.Contains("xl/worksheets/sheet1.xml", Encoding.ASCII.GetString(xlsx));
+                UI.Get<Button>(kardex, "btnSalir").PerformClick();
+                Assert.True(kardex.IsDisposed);
             }
         }
 

@@ -24,6 +24,14 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void NormalFontSendsItsTextAloneAfterTheFontCommand()
+        {
+            var bytes = Write(bw => bw.NormalFont("Gracias por su compra"));
+            var text = Encoding.GetEncoding("IBM865").GetBytes(" Gracias por su compra\n");
+            Assert.Equal(new byte[] { 27, 33, 8 }.Concat(text), bytes);
+        }
+
+        [Fact]
         public void LongDescriptionsWrapAfterThirtyCharacters()
         {
             var bytes = Write(bw => bw.SendText("BICICLETA ARO 29 ALUMINIO 21 VELOCIDADES", 0));
