@@ -30,12 +30,12 @@ namespace PriteVio
 
         /// <summary>
         /// Form-encodes one value so a '&amp;', '=' or '+' in user text cannot split or add fields.
-        /// Convert.ToString uses the current culture, so a double such as 1500.5 may go out as
-        /// "1500,5" on a machine with a comma decimal separator.
+        /// Numbers are written in the invariant culture, so 1500.5 goes out as "1500.5" whatever
+        /// the machine's decimal separator.
         /// </summary>
         private static string Enc(object value)
         {
-            return Uri.EscapeDataString(Convert.ToString(value));
+            return Uri.EscapeDataString(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
         }
 
         //agregar retiros
@@ -56,8 +56,7 @@ namespace PriteVio
 
             var request = new RestRequest("?action=cerrarCaja&store=" + Program.store, Method.POST);
             request.AddHeader("content-type", "application/x-www-form-urlencoded");
-            // The cheque argument is never sent; "cheque=" always goes out empty.
-            request.AddParameter("application/x-www-form-urlencoded", "montocaja=" + Enc(caja) + "&efectivo=" + Enc(efectivo) + "&tarjeta=" + Enc(tarjeta) + "&cheque=&userid=" + Enc(Program.userid) + "&caja=" + Enc(idcaja), ParameterType.RequestBody);
+            request.AddParameter("application/x-www-form-urlencoded", "montocaja=" + Enc(caja) + "&efectivo=" + Enc(efectivo) + "&tarjeta=" + Enc(tarjeta) + "&cheque=" + Enc(cheque) + "&userid=" + Enc(Program.userid) + "&caja=" + Enc(idcaja), ParameterType.RequestBody);
             IRestResponse response = client.Execute(request);
 
             return response.Content;

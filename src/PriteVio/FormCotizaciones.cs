@@ -58,11 +58,13 @@ namespace PriteVio
 
         /// <summary>
         /// Wired to CellDoubleClick. Owner must be a Venta, otherwise the cast throws. A
-        /// double-click on the column header gives RowIndex -1, and dt.Rows[-1] throws.
+        /// double-click on the column header gives RowIndex -1 and is ignored. The number is read
+        /// from the grid row, which a sorted grid shows in another order than the table.
         /// </summary>
         private void grilla_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            String cotName = dt.Rows[e.RowIndex].Field<string>(0);
+            if (e.RowIndex < 0) return;
+            String cotName = grilla.Rows[e.RowIndex].Cells[0].Value.ToString();
             ((Venta)Owner).buscarCotizacion(cotName);
             this.Close();
         }

@@ -43,6 +43,7 @@ namespace PriteVio
                 IDProducto = IDProducto,
                 Codigo = Codigo,
                 Precio = Precio,
+                PrecioFijo = PrecioFijo,
                 Cantidad = Cantidad,
                 Total = Total,
                 Descripcion = Descripcion,
