@@ -333,8 +333,8 @@ namespace POS {
             Cursor.Current = Cursors.WaitCursor;
             Console.WriteLine("API::/product?code=" + code + "&description=" + description + "&order=" + order +
                              "&flow=" + flow + "&line=" + linea + "&group=" + grupo + "&subgroup=" + subgrupo + "&provider=" + proveedor);
-            IRestRequest myRequest = new RestRequest("/product?code=" + code + "&description=" + description + "&order=" + order +
-                            "&flow=" + flow + "&line=" + linea + "&group=" + grupo + "&subgroup=" + subgrupo + "&provider=" + proveedor, RestSharp.Method.GET);
+            IRestRequest myRequest = new RestRequest("/product?code=" + Uri.EscapeDataString(code) + "&description=" + Uri.EscapeDataString(description) + "&order=" + Uri.EscapeDataString(order) +
+                            "&flow=" + Uri.EscapeDataString(flow) + "&line=" + Uri.EscapeDataString(linea) + "&group=" + Uri.EscapeDataString(grupo) + "&subgroup=" + Uri.EscapeDataString(subgrupo) + "&provider=" + Uri.EscapeDataString(proveedor), RestSharp.Method.GET);
             myRequest.AddHeader("Authorization", token);
             var resp = client.Execute(myRequest);
             Cursor.Current = Cursors.Default;

@@ -149,6 +149,7 @@ namespace POS
             this.impBtn.Enabled = false;
             this.btnEditar.Enabled = false;
             this.btnEliminar.Enabled = false;
+            this.locationBtn.Enabled = false;
         }
 
         private void Devoluciones_KeyUp(object sender, KeyEventArgs e)
@@ -314,13 +315,17 @@ namespace POS
             documentInfo.pDocName = "POS";
             IntPtr unmanagedPointer = new IntPtr(0);
 
-            // A failure here throws with the last Win32 error; handles opened earlier are not
-            // closed on these throws.
+            // A failure here throws with the last Win32 error, read before the handles opened
+            // earlier are closed.
             if (!NativeMethods.OpenPrinter(printerName.Normalize(), out unmanagedPointer, IntPtr.Zero))
                 throw new Win32Exception();
 
             if (!NativeMethods.StartDocPrinter(unmanagedPointer, 1, documentInfo))
-                throw new Win32Exception();
+            {
+                var error = new Win32Exception();
+                NativeMethods.ClosePrinter(unmanagedPointer);
+                throw error;
+            }
 
 
 
@@ -328,9 +333,17 @@ namespace POS
             Marshal.Copy(document, 0, unmanagedBytes, document.Length);
 
             if (!NativeMethods.StartPagePrinter(unmanagedPointer))
-                throw new Win32Exception();
+            {
+                var error = new Win32Exception();
+                Marshal.FreeCoTaskMem(unmanagedBytes);
+                NativeMethods.EndDocPrinter(unmanagedPointer);
+                NativeMethods.ClosePrinter(unmanagedPointer);
+                throw error;
+            }
             int bytesWritten;
-            NativeMethods.WritePrinter(unmanagedPointer, unmanagedBytes, document.Length, out bytesWritten);
+            // A failed or short write is raised once the printer is closed.
+            bool written = NativeMethods.WritePrinter(unmanagedPointer, unmanagedBytes, document.Length, out bytesWritten) && bytesWritten == document.Length;
+            var writeError = new Win32Exception();
 
             NativeMethods.EndPagePrinter(unmanagedPointer);
 
@@ -339,6 +352,7 @@ namespace POS
             NativeMethods.EndDocPrinter(unmanagedPointer);
 
             NativeMethods.ClosePrinter(unmanagedPointer);
+            if (!written) throw writeError;
 
 
         }

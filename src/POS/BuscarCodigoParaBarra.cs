@@ -81,6 +81,7 @@ namespace POS
             }
             catch (Exception ex)
             {
+                service.err(ex.Message);
             }
         }
 
@@ -228,13 +229,24 @@ namespace POS
                 throw new Win32Exception();
 
             if (!NativeMethods.StartDocPrinter(hPrinter, 1, di))
-                throw new Win32Exception();
+            {
+                // The printer is closed before the error, read first, goes up.
+                var error = new Win32Exception();
+                NativeMethods.ClosePrinter(hPrinter);
+                throw error;
+            }
 
             IntPtr unmanagedBytes = Marshal.AllocCoTaskMem(document.Length);
             Marshal.Copy(document, 0, unmanagedBytes, document.Length);
 
             if (!NativeMethods.StartPagePrinter(hPrinter))
-                throw new Win32Exception();
+            {
+                var error = new Win32Exception();
+                Marshal.FreeCoTaskMem(unmanagedBytes);
+                NativeMethods.EndDocPrinter(hPrinter);
+                NativeMethods.ClosePrinter(hPrinter);
+                throw error;
+            }
 
             int nBytesWritten;
             NativeMethods.WritePrinter(hPrinter, unmanagedBytes, document.Length, out nBytesWritten);

@@ -1826,9 +1826,8 @@ namespace POS
             Bitmap bmPhoto = new Bitmap(newWidth, newHeight, PixelFormat.Format24bppRgb);
             bmPhoto.SetResolution(image.HorizontalResolution, image.VerticalResolution);
             Graphics grPhoto = Graphics.FromImage(bmPhoto);
-            // Unused margins around the fitted image are filled black. Black is below the print
-            // threshold, so the margins print as solid dots.
-            grPhoto.Clear(System.Drawing.Color.Black);
+            // Unused margins around the fitted image are filled white, so they print nothing.
+            grPhoto.Clear(System.Drawing.Color.White);
 
             grPhoto.InterpolationMode = InterpolationMode.HighQualityBicubic;
             grPhoto.DrawImage(image,
@@ -1996,7 +1995,7 @@ namespace POS
         public static Bitmap ConvertToBitmap(string fileName)
         {
             Console.WriteLine("abriendo: " + fileName);
-            using (Stream bmpStream = System.IO.File.Open(fileName, System.IO.FileMode.Open))
+            using (Stream bmpStream = System.IO.File.Open(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read))
             {
                 Image image = Image.FromStream(bmpStream);
 
@@ -2045,7 +2044,7 @@ namespace POS
             Console.WriteLine("GetBitmapData: " + Path.GetDirectoryName(Application.ExecutablePath));
             string p = Path.GetDirectoryName(Application.ExecutablePath) + "\\images\\logo.jpg";
 
-            using (var bitmap = ConvertToBitmap("c:\\logo.jpg"))
+            using (var bitmap = ConvertToBitmap(p))
             {
                 const int threshold = 127;
                 int index = 0;

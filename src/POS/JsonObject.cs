@@ -74,7 +74,7 @@ namespace POS
 
         public void Clear() => _members.Clear();
 
-        public bool Contains(KeyValuePair<string, object> item) => _members.ContainsKey(item.Key) && _members[item.Key] == item.Value;
+        public bool Contains(KeyValuePair<string, object> item) => _members.ContainsKey(item.Key) && Equals(_members[item.Key], item.Value);
 
         public void CopyTo(KeyValuePair<string, object>[] array, int arrayIndex)
         {

@@ -98,7 +98,7 @@ namespace POS
             foreach (DataGridViewColumn column in resultados.Columns)
             {
                 column.DefaultCellStyle.Font = new Font("Arial", 16, GraphicsUnit.Pixel);
-                if (column.Index == 6) column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                if (column.Index == 7) column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             }
             resultados.ReadOnly = true;
             resultados.RowHeadersVisible = false;

@@ -64,7 +64,7 @@ namespace POS
             detmix.AllowUserToResizeColumns = false;
             detmix.AllowUserToAddRows = false;
             // Deleting a row removes it from the merge list but does not clear the chosen final
-            // code, so the final code can end up absent from the list sent.
+            // code: procesar asks for a final code again when it is not in the list.
             detmix.AllowUserToDeleteRows = true;
             detmix.MultiSelect = false;
 
@@ -83,8 +83,8 @@ namespace POS
             if (mix.Rows.Count > 1)
             {
                 // The final code is only set from a grid row, so an empty box means nothing was
-                // picked yet.
-                if (endCode.Text.Trim() == "") service.err("Seleccione un código como final");
+                // picked yet, and one that is not in the list was deleted from it.
+                if (endCode.Text.Trim() == "" || !mix.Rows.Cast<DataRow>().Any(r => r[0].ToString() == endCode.Text.Trim())) service.err("Seleccione un código como final");
                 else
                 {
                     // Buttons are disabled before the blocking server call so F2 or a second click

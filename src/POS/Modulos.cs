@@ -221,12 +221,12 @@ namespace POS
                     Application.Exit();
                     break;
                 case "1":
-                    // Modal tools block here until closed; tools opened with Show return at once
-                    // and can be opened more than once.
-                    Int32 a = (Int32)(new MantenedorProducto("")).ShowDialog();
+                    // Modal tools block here until closed, and are disposed then; tools opened
+                    // with Show return at once and can be opened more than once.
+                    using (var a = new MantenedorProducto("")) a.ShowDialog();
                     break;
                 case "10":
-                    Int32 b = (Int32)(new BuscarCodigoParaBarra()).ShowDialog();
+                    using (var b = new BuscarCodigoParaBarra()) b.ShowDialog();
                     break;
                 case "11":
                     new Usuarios().Show();
@@ -243,21 +243,21 @@ namespace POS
                         // value.
                         if (result == DialogResult.OK && !buscar.returnVal.Trim().Equals(""))
                         {
-                            Int32 c = (Int32)(new EditorCliente(buscar.returnVal.ToString())).ShowDialog();
+                            using (var c = new EditorCliente(buscar.returnVal.ToString())) c.ShowDialog();
                         }
                     }
                     break;
                 case "14":
-                    Int32 d = (Int32)(new Devoluciones()).ShowDialog();
+                    using (var d = new Devoluciones()) d.ShowDialog();
                     break;
                 case "16":
-                    Int32 e = (Int32)(new BuscarProveedor()).ShowDialog();
+                    using (var e = new BuscarProveedor()) e.ShowDialog();
                     break;
                 case "17":
                     new BuscarPedido().Show();
                     break;
                 case "19":
-                    Int32 f = (Int32)(new DevolucionesProveedor()).ShowDialog();
+                    using (var f = new DevolucionesProveedor()) f.ShowDialog();
                     break;
                 case "2":
                     using (var buscar = new BuscarProducto(1))
@@ -266,7 +266,7 @@ namespace POS
 
                         if (result == DialogResult.OK && !buscar.returnVal.Trim().Equals(""))
                         {
-                            Int32 v = (Int32)(new MantenedorProducto(buscar.returnVal.ToString())).ShowDialog();
+                            using (var v = new MantenedorProducto(buscar.returnVal.ToString())) v.ShowDialog();
                         }
                     }
                     break;
@@ -289,7 +289,7 @@ namespace POS
                     new ReporteVentasSemanal().Show();
                     break;
                 case "3":
-                    Int32 m = (Int32)(new Bodegas()).ShowDialog();
+                    using (var m = new Bodegas()) m.ShowDialog();
                     break;
                 case "4":
                     new Kardex().Show();
@@ -298,16 +298,16 @@ namespace POS
                     service.err("No disponible 5");
                     break;
                 case "6":
-                    Int32 h = (Int32)(new Bodegas()).ShowDialog();
+                    using (var h = new Bodegas()) h.ShowDialog();
                     break;
                 case "7":
                     service.err("No disponible 7");
                     break;
                 case "8":
-                    Int32 i = (Int32)(new IngresoMercancias()).ShowDialog();
+                    using (var i = new IngresoMercancias()) i.ShowDialog();
                     break;
                 case "9":
-                    Int32 j = (Int32)(new SalidaMercancias()).ShowDialog();
+                    using (var j = new SalidaMercancias()) j.ShowDialog();
                     break;
                 case "27":
                     new Sucursales().Show();

@@ -28,8 +28,8 @@ namespace POS
         }
 
         /// <summary>
-        /// Records the cash movement. Any exception here, including network or JSON errors, is
-        /// reported to the user as "Monto inválido".
+        /// Records the cash movement. An amount that does not parse is reported as "Monto
+        /// inválido"; any other error, such as a network or reply error, as it is.
         /// </summary>
         private void ingresar_Click(object sender, EventArgs e)
         {
@@ -62,8 +62,8 @@ namespace POS
                     }
                 }
             }
-            catch{
-                MessageBox.Show("Monto inválido", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            catch (Exception ex) {
+                MessageBox.Show(ex is FormatException || ex is OverflowException ? "Monto inválido" : ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
         }

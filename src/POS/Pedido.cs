@@ -89,7 +89,7 @@ namespace POS
 
     /// <summary>
     /// This loads an existing order by its folio. If the service returns an error, the form is
-    /// closed right after the message.
+    /// closed as soon as it loads, after the message.
     /// </summary>
     public Pedido(string pedido)
     {
@@ -99,7 +99,7 @@ namespace POS
       if (result.ContainsKey("error"))
       {
         service.err(result["error"].ToString());
-        this.Close();
+        this.Load += (s, e) => this.Close();
       }
       else
       {

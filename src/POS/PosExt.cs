@@ -15,7 +15,7 @@ namespace POS
         // Initializer...
         public static void AbrirCaja(this BinaryWriter bw)
         {
-            bw.Write((char)0x1B + "@" + ((char)0x1B) + "p" + ((char)0x00) + ".}");
+            bw.Write(Encoding.GetEncoding("IBM865").GetBytes((char)0x1B + "@" + ((char)0x1B) + "p" + ((char)0x00) + ".}"));
             bw.Write((char)27);
             bw.Write((char)10);
 

@@ -169,11 +169,14 @@ namespace POS
                 _save.Filter = "Excel (*.xlsx)|*.xlsx";
                 if (_save.ShowDialog() == DialogResult.OK)
                 {
-                    var client = new System.Net.WebClient();
-                    // The "url" from the service is joined to the service base address, so it is
-                    // treated as relative to it.
-                    client.DownloadFile(service.getService()+_json["url"].ToString(), _save.FileName);
+                    using (var client = new System.Net.WebClient())
+                    {
+                        // The "url" from the service is joined to the service base address, so it
+                        // is treated as relative to it.
+                        client.DownloadFile(service.getService()+_json["url"].ToString(), _save.FileName);
+                    }
                 }
+                _save.Dispose();
             }
             else
             {

@@ -46,7 +46,13 @@ namespace POS
             exportando.Visible = true;
 
             // The selected item is always a ComboboxItem from the load step; with no weeks loaded
-            // SelectedItem is null and this throws.
+            // nothing is selected, and there is nothing to export.
+            if (this.weekselector.SelectedItem == null)
+            {
+                service.err("Seleccione una semana");
+                exportando.Visible = false;
+                return;
+            }
             String weekid = (this.weekselector.SelectedItem as ComboboxItem).Value.ToString();
             String ret = service.consultarVentasSemana(weekid);
 
@@ -62,10 +68,12 @@ namespace POS
             System.Windows.Forms.DialogResult dialogResult = sfd.ShowDialog();
             if (dialogResult == DialogResult.OK)
             {
-                WebClient Client = new WebClient();
-                // DownloadFile runs on the UI thread, so the "Exportando" label set earlier may
-                // not repaint until the download finishes.
-                Client.DownloadFile(service.getService()+jsonResult["url"].ToString(), sfd.FileName);
+                using (WebClient Client = new WebClient())
+                {
+                    // DownloadFile runs on the UI thread, so the "Exportando" label set earlier
+                    // may not repaint until the download finishes.
+                    Client.DownloadFile(service.getService()+jsonResult["url"].ToString(), sfd.FileName);
+                }
             }
 
             exportando.Visible = false;

@@ -275,7 +275,10 @@ namespace POS
             }
             if (!NativeMethods.StartDocPrinter(hPrinter, 1, di))
             {
-                throw new Win32Exception();
+                // The printer is closed before the error, read first, goes up.
+                var error = new Win32Exception();
+                NativeMethods.ClosePrinter(hPrinter);
+                throw error;
             }
 
             // Allocate some unmanaged memory for those bytes.
@@ -285,7 +288,11 @@ namespace POS
 
             if (!NativeMethods.StartPagePrinter(hPrinter))
             {
-                throw new Win32Exception();
+                var error = new Win32Exception();
+                Marshal.FreeCoTaskMem(pUnmanagedBytes);
+                NativeMethods.EndDocPrinter(hPrinter);
+                NativeMethods.ClosePrinter(hPrinter);
+                throw error;
             }
 
             int nBytesWritten;
@@ -359,7 +366,7 @@ namespace POS
             Console.WriteLine("abriendo: " + fileName);
             // The stream is closed once the Bitmap copy exists. Image.FromStream needs the stream
             // open, which is why the copy is made inside the using block.
-            using (Stream bmpStream = System.IO.File.Open(fileName, FileMode.Open))
+            using (Stream bmpStream = System.IO.File.Open(fileName, FileMode.Open, FileAccess.Read))
             {
                 Image image = Image.FromStream(bmpStream);
 
@@ -372,8 +379,7 @@ namespace POS
         {
             Console.WriteLine("GetBitmapData: " + Path.GetDirectoryName(Application.ExecutablePath));
             string bmpFilePath = Path.GetDirectoryName(Application.ExecutablePath) + @"\images\logo.jpg";
-            // The image is read from the fixed path passed here, not from bmpFilePath.
-            using (var bitmap = ConvertToBitmap(@"c:\logo.jpg"))
+            using (var bitmap = ConvertToBitmap(bmpFilePath))
             {
                 #region Bytes
                 const int threshold = 127;
@@ -450,11 +456,11 @@ namespace POS
             else
             {
                 int added = 0;
-                // A repeated code adds to the existing row instead of making a new one. The match
-                // is against the code as typed, not the code the server returns.
+                // A repeated product adds to the existing row instead of making a new one. The match
+                // is against the code the server returns, so an alias or barcode finds its row.
                 for (int y = 0; y < devolucion.Rows.Count; y++)
                 {
-                    if (devolucion.Rows[y][0].ToString().Equals(cod))
+                    if (devolucion.Rows[y][0].ToString().Equals(result["code"].ToString()))
                     {
                         // Quantities are stored as strings in the table, so the old value is
                         // parsed, added to, and written back.
@@ -463,8 +469,7 @@ namespace POS
                     }
                 }
 
-                // New rows take the code and description from the server reply, so a typed alias
-                // can produce a row whose code later fails to match on re-entry.
+                // New rows take the code and description from the server reply.
                 if (added == 0)
                     devolucion.Rows.Add(new object[] { result["code"].ToString(), result["description"].ToString(), cant.ToString() });
 

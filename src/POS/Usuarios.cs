@@ -171,13 +171,24 @@ namespace POS
                 throw new Win32Exception();
 
             if (!NativeMethods.StartDocPrinter(hPrinter, 1, documentDescriptor))
-                throw new Win32Exception();
+            {
+                // The printer is closed before the error, read first, goes up.
+                var error = new Win32Exception();
+                NativeMethods.ClosePrinter(hPrinter);
+                throw error;
+            }
 
             pBytes = Marshal.AllocCoTaskMem(document.Length);
             Marshal.Copy(document, 0, pBytes, document.Length);
 
             if (!NativeMethods.StartPagePrinter(hPrinter))
-                throw new Win32Exception();
+            {
+                var error = new Win32Exception();
+                Marshal.FreeCoTaskMem(pBytes);
+                NativeMethods.EndDocPrinter(hPrinter);
+                NativeMethods.ClosePrinter(hPrinter);
+                throw error;
+            }
 
             int dwWritten;
             NativeMethods.WritePrinter(hPrinter, pBytes, document.Length, out dwWritten);

@@ -320,6 +320,13 @@ namespace POS.Tests
                 pedido.Close();
                 Assert.StartsWith("1004x40 1006x10 1001x2 ", server());
                 Assert.Empty(ui.Messages);
+
+                // An order that does not load shows why and closes as it opens.
+                var missing = new Pedido("NOEXISTE");
+                missing.Show();
+                Application.DoEvents();
+                Assert.False(missing.Visible);
+                Assert.Equal(new[] { "Pedido NOEXISTE no existe" }, ui.Messages);
             }
         }
 
