@@ -1557,20 +1557,20 @@ namespace POS {
         /// synchronously on the calling thread.
         /// </summary>
         public string uploadPhoto(string path) {
-            HttpClient httpClient = new HttpClient();
-            MultipartFormDataContent form = new MultipartFormDataContent();
-            byte[] FileByteArray = ImageFileToByteArray(path);
+            // The client and the form are released also when the upload fails.
+            using (HttpClient httpClient = new HttpClient())
+            using (MultipartFormDataContent form = new MultipartFormDataContent())
+            {
+                byte[] FileByteArray = ImageFileToByteArray(path);
 
-            form.Add(new ByteArrayContent(FileByteArray, 0, FileByteArray.Length), "upload", "upload.jpg");
-            // The token is set as the whole Authorization scheme with no parameter, so the header
-            // value is exactly the token, the same as the RestSharp calls send.
-            httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue(token);
-            HttpResponseMessage response = httpClient.PostAsync(ServiceUrl + "/upload-file", form).Result;
-            // The client is disposed before the body is read. This works because the response
-            // content has already been buffered by PostAsync.
-            httpClient.Dispose();
-            string sd = response.Content.ReadAsStringAsync().Result;
-            return sd;
+                form.Add(new ByteArrayContent(FileByteArray, 0, FileByteArray.Length), "upload", "upload.jpg");
+                // The token is set as the whole Authorization scheme with no parameter, so the
+                // header value is exactly the token, the same as the RestSharp calls send.
+                httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue(token);
+                HttpResponseMessage response = httpClient.PostAsync(ServiceUrl + "/upload-file", form).Result;
+                string sd = response.Content.ReadAsStringAsync().Result;
+                return sd;
+            }
         }
 
         /// <summary>

@@ -454,7 +454,7 @@ namespace POS
                     salePrice = json["current_price"].Value<int>(),
                     descuentoValor = json["discount"].Value<int>(),
                     descuentoPorcentaje = json["porc"].Value<double>(),
-                    LineNo = lineNo,
+                    LineNo = lineNo++,
                 });
             }
             if (documento.closed == 1)
@@ -503,7 +503,7 @@ namespace POS
 
                     PosExt.SendText(bw, n.ToString(), 1);
 
-                    PosExt.SendText(bw, ("[" + productoLinea.Code + "]".PadRight(9) + " " + q.ToString() + " x " + pc.ToString("N0")).PadRight(13,' ')+ "$ " + t.ToString("N0").PadLeft(10, ' '));
+                    PosExt.SendText(bw, (("[" + productoLinea.Code + "]").PadRight(9) + " " + q.ToString() + " x " + pc.ToString("N0")).PadRight(13,' ')+ "$ " + t.ToString("N0").PadLeft(10, ' '));
 
                 }
 
@@ -543,13 +543,21 @@ namespace POS
 
             IntPtr hPrinter = new IntPtr(0);
             if (NativeMethods.OpenPrinter(printerName.Normalize(), out hPrinter, IntPtr.Zero) == false) { throw new Win32Exception(); };
-            if (NativeMethods.StartDocPrinter(hPrinter, 1, di) == false) { throw new Win32Exception(); };
+            // On a failed start the printer is closed before the error, read first, goes up.
+            if (NativeMethods.StartDocPrinter(hPrinter, 1, di) == false) { var error = new Win32Exception(); NativeMethods.ClosePrinter(hPrinter); throw error; };
             // The unmanaged buffer exists only so that WritePrinter can receive a pointer. It is
             // freed once the page has ended.
             IntPtr pBytes = Marshal.AllocCoTaskMem(document.Length);
             Marshal.Copy(document, 0, pBytes, document.Length);
 
-            if (NativeMethods.StartPagePrinter(hPrinter) == false) { throw new Win32Exception(); };
+            if (NativeMethods.StartPagePrinter(hPrinter) == false)
+            {
+                var error = new Win32Exception();
+                Marshal.FreeCoTaskMem(pBytes);
+                NativeMethods.EndDocPrinter(hPrinter);
+                NativeMethods.ClosePrinter(hPrinter);
+                throw error;
+            };
             int dwWritten;
             NativeMethods.WritePrinter(hPrinter, pBytes, document.Length, out dwWritten);
             NativeMethods.EndPagePrinter(hPrinter);

@@ -652,7 +652,8 @@ namespace POS
                     labelFolio.Text = ((object)header["folio"]).ToString();
                 }
             }
-            catch (Exception e) { if (documento.folio.Length == 0) { throw new Exception(e.Message); } }
+            // A failed call unlocks the keys; a document with a folio shows why and is not saved.
+            catch (Exception e) { lockKeys = 0; if (documento.folio.Length == 0) { throw new Exception(e.Message); } service.err(e.Message); return false; }
 
             lockKeys = 0;
 
@@ -1752,7 +1753,12 @@ namespace POS
                 throw new Win32Exception();
 
             if (!NativeMethods.StartDocPrinter(hPrinter, 1, DocInfo1))
-                throw new Win32Exception();
+            {
+                // The printer is closed before the error, read first, goes up.
+                var error = new Win32Exception();
+                NativeMethods.ClosePrinter(hPrinter);
+                throw error;
+            }
 
 
 
@@ -1763,7 +1769,13 @@ namespace POS
 
 
             if (!NativeMethods.StartPagePrinter(hPrinter))
-                throw new Win32Exception();
+            {
+                var error = new Win32Exception();
+                System.Runtime.InteropServices.Marshal.FreeCoTaskMem(unmanagedBytes);
+                NativeMethods.EndDocPrinter(hPrinter);
+                NativeMethods.ClosePrinter(hPrinter);
+                throw error;
+            }
 
             int bytesWritten;
             // The written byte count is not checked against the document length.
@@ -1883,7 +1895,10 @@ namespace POS
 
                     // 460 by 204 is the target box. resizeImage swaps the two values for a
                     // portrait source.
-                    var data = GetBitmapDataTimbre((Bitmap)this.resizeImage(460, 204, p + this.fiscal_num + ".jpg"));
+                    image.Dispose();
+                    BitmapData data;
+                    using (var resized = (Bitmap)this.resizeImage(460, 204, p + this.fiscal_num + ".jpg"))
+                        data = GetBitmapDataTimbre(resized);
                     BitArray dots = data.Dots;
                     byte[] width = BitConverter.GetBytes(data.Width);
 

@@ -1684,7 +1684,7 @@ namespace POS
             }
 
             this.relacionados.Rows.Add(new string[] { inputAlias.Text.Trim() });
-            this.dtBarcode.ClearSelection();
+            this.dtAlias.ClearSelection();
             this.inputAlias.Text = "";
             this.inputAliasPlus.Enabled = true;
             this.inputAliasMinus.Enabled = false;

@@ -772,7 +772,9 @@ namespace POS
 
       // This is the reverse of the discount calculation: the percentage is derived from the cost
       // and the typed unit cost. For example, a cost of 1000 with a unit cost of 850 gives 15.
-      inputDescuento.Text = Math.Round((100 - (unitario * 100 / compra)), 2).ToString();
+      // With no cost yet there is no percentage to derive.
+      if (compra != 0)
+        inputDescuento.Text = Math.Round((100 - (unitario * 100 / compra)), 2).ToString();
 
 
       if (e.KeyCode == Keys.Return)
@@ -937,8 +939,9 @@ namespace POS
       double monto = 0;
       double.TryParse(this.inputDescGlobalMonto.Text, out monto);
       // The percentage is the amount over the subtotal, rounded to two places. For example, 2000
-      // of 20000 gives 10. The two global fields are kept in step, and rebuild then reads both.
-      this.inputDescGlobalPorcentaje.Text = Math.Round(((monto * 100) / subt), 2).ToString();
+      // of 20000 gives 10; with no subtotal yet it is 0. The two global fields are kept in step,
+      // and rebuild then reads both.
+      this.inputDescGlobalPorcentaje.Text = subt == 0 ? "0" : Math.Round(((monto * 100) / subt), 2).ToString();
       this.rebuild();
     }
 

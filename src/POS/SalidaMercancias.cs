@@ -240,9 +240,9 @@ namespace POS
                     double cantidad = item.Qty;
                     double total = ((double)(item.Qty * item.Price));
                     PosExt.SendText(bw, desc.ToString(), 1);
-                    // PadRight applies only to "]", not to the whole code, so the columns do not
-                    // line up for codes of different lengths.
-                    PosExt.SendText(bw, "[" + item.Code + "]".PadRight(9) + " x " + cantidad.ToString());
+                    // The bracketed code is padded to 9, so the columns line up for codes of
+                    // different lengths.
+                    PosExt.SendText(bw, ("[" + item.Code + "]").PadRight(9) + " x " + cantidad.ToString());
                 }
                 PosExt.NormalFont(bw, "", true);
                 PosExt.FeedLines(bw, 2);
@@ -296,13 +296,15 @@ namespace POS
             }
 
             int nBytesWritten;
-            // The byte count that was written is not checked, so a short write goes unreported.
-            NativeMethods.WritePrinter(hPrinter, pUnmanagedBytes, document.Length, out nBytesWritten);
+            // A failed or short write is raised once the printer is closed.
+            bool written = NativeMethods.WritePrinter(hPrinter, pUnmanagedBytes, document.Length, out nBytesWritten) && nBytesWritten == document.Length;
+            var writeError = new Win32Exception();
 
             NativeMethods.EndPagePrinter(hPrinter);
             Marshal.FreeCoTaskMem(pUnmanagedBytes);
             NativeMethods.EndDocPrinter(hPrinter);
             NativeMethods.ClosePrinter(hPrinter);
+            if (!written) throw writeError;
         }
 
         private static void RenderLogo(BinaryWriter bw)
