@@ -150,6 +150,7 @@ namespace POS
             Description = linea["description"].ToString(),
             Total = linea["total"].Value<int>(),
             Price = linea["price"].Value<int>(),
+            salePrice = linea["current_price"].Value<int>(),
             descuentoValor = linea["discount"].Value<int>(),
             descuentoPorcentaje = linea["porc"].Value<double>(),
             LineNo = bCount

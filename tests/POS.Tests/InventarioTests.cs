@@ -298,15 +298,16 @@ namespace POS.Tests
                 var folio = UI.Get<Documento>(pedido, "documento").folio;
                 pedido.Close();
 
-                // 50 x 1004, 10 x 1005, 2 x 1001 with a 5 % global discount, saved as it is opened.
+                // 50 x 1004, 10 x 1005, 2 x 1001 with their new sale prices and a 5 % global
+                // discount, saved as it is opened.
                 Func<string> server = () =>
                 {
                     var o = JObject.Parse(new Api().consultarPedido(folio));
-                    return string.Join(" ", o["lines"].Select(l => l["code"] + "x" + l["quantity"])) + " " + o["discounts"];
+                    return string.Join(" ", o["lines"].Select(l => l["code"] + "x" + l["quantity"] + "@" + l["salePrice"])) + " " + o["discounts"];
                 };
                 pedido = new Pedido(folio);
                 pedido.Show();
-                Assert.Equal("1004x50 1005x10 1001x2 32250", server());
+                Assert.Equal("1004x50@4990 1005x10@19990 1001x2@349990 32250", server());
                 Assert.Equal("32250", UI.Get<TextBoxBase>(pedido, "inputDescGlobalMonto").Text);
 
                 // A header double-click edits nothing; a line keeps its product when only its
@@ -318,7 +319,7 @@ namespace POS.Tests
                 UI.Call(pedido, "Resultados_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 1));
                 Enter(pedido, "inputCode", "1006", "InputCode_KeyUp");
                 pedido.Close();
-                Assert.StartsWith("1004x40 1006x10 1001x2 ", server());
+                Assert.StartsWith("1004x40@4990 1006x10@19990 1001x2@349990 ", server());
                 Assert.Empty(ui.Messages);
 
                 // An order that does not load shows why and closes as it opens.
