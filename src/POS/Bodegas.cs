@@ -106,7 +106,8 @@ namespace POS
             // Counts only the printers added to the list, so it stays in step with the combo box
             // indexes while skipping printers whose status contains "Degraded".
             int i = 0;
-            foreach (var s in search.Get())
+            ManagementObjectCollection printers = search.Get();
+            foreach (var s in printers)
             {
                 var name = s.GetPropertyValue("Name");
                 var status = s.GetPropertyValue("Status");
@@ -121,6 +122,8 @@ namespace POS
                 }
 
             }
+            printers.Dispose();
+            search.Dispose();
 
             refrescar();
 
@@ -275,7 +278,7 @@ namespace POS
         public byte[] imprimirCodigo()
         {
             using (MemoryStream memoryStream = new MemoryStream())
-            using (BinaryWriter writer = new BinaryWriter(memoryStream))
+            using (StreamWriter writer = new StreamWriter(memoryStream))
             {
 
                 // Location code padded to five digits and prefixed with "U"; for example, code

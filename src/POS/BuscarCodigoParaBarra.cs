@@ -180,7 +180,7 @@ namespace POS
         public byte[] imprimirCodigo()
         {
             using (MemoryStream stream = new MemoryStream())
-                using (BinaryWriter writer = new BinaryWriter(stream))
+                using (StreamWriter writer = new StreamWriter(stream))
                 {
                 string sepchar = ";";
                 // ">;" starts Code 128 in subset C, which packs digit pairs, so 4 digits become 2

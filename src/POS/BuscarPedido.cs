@@ -743,7 +743,7 @@ namespace POS
         public byte[] ImprimirEtiquetas(String code1, String code2, String desc1a, String desc1b, String desc2a, String desc2b, String price1, String price2)
         {
             using (var ms = new MemoryStream())
-            using (var bw = new BinaryWriter(ms))
+            using (var bw = new StreamWriter(ms))
             {
                 string color1 = ";";
                 string color2 = ";";

@@ -143,7 +143,7 @@ namespace POS
         public byte[] imprimirCodigo(String codigo, String nombre)
         {
             using (MemoryStream ms = new MemoryStream())
-            using (BinaryWriter writer = new BinaryWriter(ms))
+            using (StreamWriter writer = new StreamWriter(ms))
             {
                 String separador = ":";
                 writer.Write("\u0010^XA"); //raw command preamble

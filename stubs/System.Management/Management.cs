@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string query;
 
@@ -18,21 +18,49 @@ namespace System.Management
             query = queryString;
         }
 
-        public ManagementObject[] Get()
+        public ManagementObjectCollection Get()
         {
             if (!query.Trim().Equals("SELECT * from Win32_Printer", StringComparison.OrdinalIgnoreCase))
                 throw new NotSupportedException("WMI stand-in answers only Win32_Printer: " + query);
             string spool = Environment.GetEnvironmentVariable("POS_SPOOL");
             if (string.IsNullOrEmpty(spool) || !Directory.Exists(spool))
-                return new ManagementObject[0];
-            return Directory.GetDirectories(spool)
+                return new ManagementObjectCollection(new ManagementObject[0]);
+            return new ManagementObjectCollection(Directory.GetDirectories(spool)
                 .Select(Path.GetFileName)
                 .OrderBy(n => n, StringComparer.Ordinal)
                 .Select((n, i) => new ManagementObject(new Dictionary<string, object>
                 {
                     { "Name", n }, { "Status", "OK" }, { "Default", i == 0 }, { "Network", false },
                 }))
-                .ToArray();
+                .ToArray());
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class ManagementObjectCollection : IEnumerable<ManagementObject>, IDisposable
+    {
+        private readonly ManagementObject[] objects;
+
+        internal ManagementObjectCollection(ManagementObject[] objects)
+        {
+            this.objects = objects;
+        }
+
+        public IEnumerator<ManagementObject> GetEnumerator()
+        {
+            return ((IEnumerable<ManagementObject>)objects).GetEnumerator();
+        }
+
+        Collections.IEnumerator Collections.IEnumerable.GetEnumerator()
+        {
+            return objects.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
         }
     }
 
