@@ -31,8 +31,7 @@ namespace System.Management
                 .Select((n, i) => new ManagementObject(new Dictionary<string, object>
                 {
                     { "Name", n }, { "Status", "OK" }, { "Default", i == 0 }, { "Network", false },
-                }))
-                .ToArray());
+                })));
         }
 
         public void Dispose()
@@ -40,23 +39,10 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable<ManagementObject>, IDisposable
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
     {
-        private readonly ManagementObject[] objects;
-
-        internal ManagementObjectCollection(ManagementObject[] objects)
+        internal ManagementObjectCollection(IEnumerable<ManagementObject> objects) : base(objects)
         {
-            this.objects = objects;
-        }
-
-        public IEnumerator<ManagementObject> GetEnumerator()
-        {
-            return ((IEnumerable<ManagementObject>)objects).GetEnumerator();
-        }
-
-        Collections.IEnumerator Collections.IEnumerable.GetEnumerator()
-        {
-            return objects.GetEnumerator();
         }
 
         public void Dispose()
