@@ -23,9 +23,6 @@ namespace PriteVio
 
         public Api()
         {
-            // This local shadows the field, so the client built here is discarded and every
-            // request goes through the field's client.
-            var client = new RestClient(ServiceUrl);
         }
 
         /// <summary>
@@ -51,12 +48,12 @@ namespace PriteVio
             return response.Content;
         }
         //cerrar caja
-        public string cerrarCaja(string idcaja, double caja, double efectivo, double tarjeta, double cheque)
+        public string cerrarCaja(string idcaja, double montoCaja, double efectivo, double tarjeta, double cheque)
         {
 
             var request = new RestRequest("?action=cerrarCaja&store=" + Program.store, Method.POST);
             request.AddHeader("content-type", "application/x-www-form-urlencoded");
-            request.AddParameter("application/x-www-form-urlencoded", "montocaja=" + Enc(caja) + "&efectivo=" + Enc(efectivo) + "&tarjeta=" + Enc(tarjeta) + "&cheque=" + Enc(cheque) + "&userid=" + Enc(Program.userid) + "&caja=" + Enc(idcaja), ParameterType.RequestBody);
+            request.AddParameter("application/x-www-form-urlencoded", "montocaja=" + Enc(montoCaja) + "&efectivo=" + Enc(efectivo) + "&tarjeta=" + Enc(tarjeta) + "&cheque=" + Enc(cheque) + "&userid=" + Enc(Program.userid) + "&caja=" + Enc(idcaja), ParameterType.RequestBody);
             IRestResponse response = client.Execute(request);
 
             return response.Content;
@@ -191,7 +188,7 @@ namespace PriteVio
             }
             param += "IDCaja=" + Enc(PriteVio.Properties.Settings.Default.IDCaja) + "&NombreCaja=" + Enc(PriteVio.Properties.Settings.Default.NombreCaja) + "&";
             param += "userid=" + Enc(Program.userid) + "&username=" + Enc(Program.username);
-            // This is the last pair, so no '&' follows it; every pair before it ends with '&'.
+            // vendedorID is the last pair; its '&' comes first.
             param += "&vendedorID=" + Enc(doc.Vendedor);
 
             Console.WriteLine("Cotizar Post:" + param);
@@ -285,7 +282,7 @@ namespace PriteVio
                     count++;
                 }
             }
-            // Payment totals go as separate fields from the per-row detail above. The shown code
+            // Payment totals go as separate fields from the per-row detail above. This code
             // does not check that the rows add up to these totals.
             param += "efectivo=" + Enc(efectivo) + "&tarjetas=" + Enc(tarjetas) + "&cheques=" + Enc(cheque) + "&tef=" + Enc(transferencia) + "&";
             param += "IDCaja=" + Enc(PriteVio.Properties.Settings.Default.IDCaja) + "&NombreCaja=" + Enc(PriteVio.Properties.Settings.Default.NombreCaja) + "&";

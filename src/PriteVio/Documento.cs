@@ -79,14 +79,13 @@ namespace PriteVio
 
 
             /**
-             *  Variables para calcular in armatoste. La variable elementos guarda la cantidad agrupada,
+             *  Variables para calcular in armatoste. La variable productos guarda la cantidad agrupada,
              *  y la de alias, reduce elementos para no agregar productos extra al cálculo.
              */
 
             Dictionary<int, double> productos = new Dictionary<int, double>();
             Dictionary<int, double> alias = new Dictionary<int, double>();
             Dictionary<int, int> mayorista = new Dictionary<int, int>();
-            Dictionary<int, int> derivados = new Dictionary<int, int>();
 
             /**
              * agrupador de productos configurables
@@ -130,21 +129,21 @@ namespace PriteVio
              */
 
             List<Linea> LineasFiltradas = new List<Linea> { };
-            foreach (var itemLoopVariable in this.Lineas)
+            foreach (var linea in this.Lineas)
             {
                 int apilar = 0;
 
                 foreach (var item in LineasFiltradas)
                 {
-                    if (item.IDProducto == itemLoopVariable.IDProducto)
+                    if (item.IDProducto == linea.IDProducto)
                     {
-                        item.Cantidad += itemLoopVariable.Cantidad;
+                        item.Cantidad += linea.Cantidad;
                         apilar = 1;
                     }
                 }
                 if (apilar == 0)
                 {
-                    LineasFiltradas.Add(itemLoopVariable);
+                    LineasFiltradas.Add(linea);
                 }
             }
 
@@ -305,9 +304,9 @@ namespace PriteVio
             this.cliente = cliente;
         }
 
-        public void setLineas(List<Linea> n)
+        public void setLineas(List<Linea> lineas)
         {
-            this.Lineas = n;
+            this.Lineas = lineas;
         }
     }
 

@@ -64,8 +64,8 @@ namespace PriteVio
         private void grilla_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0) return;
-            String cotName = grilla.Rows[e.RowIndex].Cells[0].Value.ToString();
-            ((Venta)Owner).buscarCotizacion(cotName);
+            String numeroCotizacion = grilla.Rows[e.RowIndex].Cells[0].Value.ToString();
+            ((Venta)Owner).buscarCotizacion(numeroCotizacion);
             this.Close();
         }
 
