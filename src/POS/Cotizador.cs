@@ -210,10 +210,10 @@ namespace POS
             int dtEDITOR = 0;
             foreach (JToken j in this.permisos)
             {
-                string splitted = (string)j;
+                string permiso = (string)j;
 
-                Console.WriteLine("permiso: "+ splitted);
-                if (splitted.Equals("28"))
+                Console.WriteLine("permiso: "+ permiso);
+                if (permiso.Equals("28"))
                 {
                     dtEDITOR = 1;
                 }
@@ -256,18 +256,13 @@ namespace POS
 
             // The first seller in the list becomes the default for both the current and the
             // station seller. An empty list leaves them blank.
-            int firstVendedor = 0;
-
             foreach (JToken v in this.vendedores)
             {
-                if (firstVendedor == 0)
-                {
-                    this.sellercode = ((object)v["username"]).ToString();
-                    this.sellername = ((object)v["name"]).ToString();
-                    this.auxsellercode = ((object)v["username"]).ToString();
-                    this.auxsellername = ((object)v["name"]).ToString();
-                    labelVendedor.Text = this.sellername;
-                }
+                this.sellercode = v["username"].ToString();
+                this.sellername = v["name"].ToString();
+                this.auxsellercode = v["username"].ToString();
+                this.auxsellername = v["name"].ToString();
+                labelVendedor.Text = this.sellername;
                 break;
             }
 
@@ -345,7 +340,7 @@ namespace POS
 
             if (data.ContainsKey("error"))
             {
-                this.service.err(((object)data["error"]).ToString());
+                this.service.err(data["error"].ToString());
                 return;
             }
 
@@ -362,48 +357,48 @@ namespace POS
 
             this.documento = new Documento();
 
-            this.documento.folio = ((object)data["folio"]).ToString();
-            this.documento.sellercode = ((object)data["sellercode"]).ToString();
-            this.documento.sellername = ((object)data["sellername"]).ToString();
+            this.documento.folio = data["folio"].ToString();
+            this.documento.sellercode = data["sellercode"].ToString();
+            this.documento.sellername = data["sellername"].ToString();
             // Numeric fields are read as int, so fractional amounts from the server are not kept
             // here.
-            this.documento.type = ((JValue)data["type"]).Value<int>();
-            this.documento.subtype = ((JValue)data["subtype"]).Value<int>();
-            this.documento.print1 = ((JValue)data["print1"]).Value<int>();
-            this.documento.Subtotal = ((JValue)data["subtotal"]).Value<int>();
-            this.documento.Descuento = ((JValue)data["discounts"]).Value<int>();
-            this.documento.Porcentaje = ((JValue)data["porc"]).Value<double>();
-            this.documento.tipoDescuento = ((JValue)data["discountType"]).Value<int>();
+            this.documento.type = data["type"].Value<int>();
+            this.documento.subtype = data["subtype"].Value<int>();
+            this.documento.print1 = data["print1"].Value<int>();
+            this.documento.Subtotal = data["subtotal"].Value<int>();
+            this.documento.Descuento = data["discounts"].Value<int>();
+            this.documento.Porcentaje = data["porc"].Value<double>();
+            this.documento.tipoDescuento = data["discountType"].Value<int>();
 
-            this.documento.Total = ((JValue)data["total"]).Value<int>();
-            this.documento.Impuestos = ((JValue)data["tax"]).Value<int>();
-            this.documento.Neto = ((JValue)data["neto"]).Value<int>();
-            this.documento.id = ((object)data["id"]).ToString();
+            this.documento.Total = data["total"].Value<int>();
+            this.documento.Impuestos = data["tax"].Value<int>();
+            this.documento.Neto = data["neto"].Value<int>();
+            this.documento.id = data["id"].ToString();
 
             this.documento.Lineas.Clear();
 
             labelFolio.Text = this.documento.folio;
-            labelVendedor.Text = ((object)data["sellername"]).ToString();
-            sellername = ((object)data["sellername"]).ToString();
-            sellercode = ((object)data["sellercode"]).ToString();
-            this.documento.customerCode = ((object)data["customerCode"]).ToString();
-            this.documento.customerName = ((object)data["customerName"]).ToString();
-            this.documento.customerAddress = ((object)data["customerAddress"]).ToString();
-            this.documento.customerCounty = ((object)data["customerCounty"]).ToString();
-            this.documento.customerCity = ((object)data["customerCity"]).ToString();
-            this.documento.customerEmail = ((object)data["customerEmail"]).ToString();
-            this.documento.customerPhone = ((object)data["customerPhone"]).ToString();
-            this.documento.customerCellphone = ((object)data["customerCellphone"]).ToString();
-            this.documento.customerActivity = ((object)data["customerActivity"]).ToString();
-            this.documento.customerContact = ((object)data["customerContact"]).ToString();
-            this.documento.closed = ((JValue)data["closed"]).Value<int>();
-            this.documento.ot = ((JValue)data["ot"]).Value<int>();
-            this.documento.bestprice = ((object)data["bestprice"]).ToString().Equals("1") ? true : false;
+            labelVendedor.Text = data["sellername"].ToString();
+            sellername = data["sellername"].ToString();
+            sellercode = data["sellercode"].ToString();
+            this.documento.customerCode = data["customerCode"].ToString();
+            this.documento.customerName = data["customerName"].ToString();
+            this.documento.customerAddress = data["customerAddress"].ToString();
+            this.documento.customerCounty = data["customerCounty"].ToString();
+            this.documento.customerCity = data["customerCity"].ToString();
+            this.documento.customerEmail = data["customerEmail"].ToString();
+            this.documento.customerPhone = data["customerPhone"].ToString();
+            this.documento.customerCellphone = data["customerCellphone"].ToString();
+            this.documento.customerActivity = data["customerActivity"].ToString();
+            this.documento.customerContact = data["customerContact"].ToString();
+            this.documento.closed = data["closed"].Value<int>();
+            this.documento.ot = data["ot"].Value<int>();
+            this.documento.bestprice = data["bestprice"].ToString().Equals("1");
 
             labelCustomerCode.Text = this.documento.customerCode;
             labelCustomerName.Text = this.documento.customerName;
 
-            JArray lines = JArray.Parse(((object)data["lines"]).ToString());
+            JArray lines = JArray.Parse(data["lines"].ToString());
             int lineaNo = 0;
             foreach (JToken t in lines)
             {
@@ -413,17 +408,17 @@ namespace POS
                 Linea linea = new Linea();
                 // Quantity is read as an integer. Line numbers are assigned in server order
                 // starting at 0.
-                linea.Qty = ((JValue)r["quantity"]).Value<int>();
-                linea.Code = ((object)r["code"]).ToString();
-                linea.Description = ((object)r["description"]).ToString();
-                linea.Total = ((JValue)r["total"]).Value<int>();
-                linea.Price = ((JValue)r["price"]).Value<int>();
-                linea.descuentoValor = ((JValue)r["discount"]).Value<int>();
-                linea.descuentoPorcentaje = ((JValue)r["porc"]).Value<double>();
+                linea.Qty = r["quantity"].Value<int>();
+                linea.Code = r["code"].ToString();
+                linea.Description = r["description"].ToString();
+                linea.Total = r["total"].Value<int>();
+                linea.Price = r["price"].Value<int>();
+                linea.descuentoValor = r["discount"].Value<int>();
+                linea.descuentoPorcentaje = r["porc"].Value<double>();
                 linea.LineNo = lineaNo;
-                linea.currentStock = ((JValue)r["stock"]).Value<int>();
-                linea.parentCode = ((object)r["parent_code"]).ToString();
-                linea.Embalaje = ((JValue)r["packageQuantity"]).Value<int>();
+                linea.currentStock = r["stock"].Value<int>();
+                linea.parentCode = r["parent_code"].ToString();
+                linea.Embalaje = r["packageQuantity"].Value<int>();
                 // Loaded lines are marked as forced quantity.
                 linea.forcedQty = 1;
 
@@ -431,42 +426,42 @@ namespace POS
                 // string that is parsed again.
                 if (r["prices"] != null)
                 {
-                    JArray prices = (JArray)JsonConvert.DeserializeObject(((object)r["prices"]).ToString());
+                    JArray prices = (JArray)JsonConvert.DeserializeObject(r["prices"].ToString());
                     foreach (JToken t2 in prices)
                     {
-                        linea.addPrice(double.Parse(((object)t2["qty"]).ToString()), double.Parse(((object)t2["price"]).ToString()));
+                        linea.addPrice(double.Parse(t2["qty"].ToString()), double.Parse(t2["price"].ToString()));
                     }
                 }
 
                 if (r["inventory"] != null)
                 {
 
-                    JArray inventory = (JArray)JsonConvert.DeserializeObject(((object)r["inventory"]).ToString());
+                    JArray inventory = (JArray)JsonConvert.DeserializeObject(r["inventory"].ToString());
                     
 
 
 
                     foreach (JToken t2 in inventory)
                     {
-                        linea.addInventory(((object)t2["code"]).ToString(), ((object)t2["name"]).ToString(), double.Parse(((object)t2["qty"]).ToString()));
+                        linea.addInventory(t2["code"].ToString(), t2["name"].ToString(), double.Parse(t2["qty"].ToString()));
                     }
                 }
 
                 if (r["barcodes"] != null)
                 {
-                    JArray barcodes = (JArray)JsonConvert.DeserializeObject(((object)r["barcodes"]).ToString());
+                    JArray barcodes = (JArray)JsonConvert.DeserializeObject(r["barcodes"].ToString());
                     foreach (JToken t2 in barcodes)
                     {
-                        linea.addBarcode(((object)t2["barcode"]).ToString());
+                        linea.addBarcode(t2["barcode"].ToString());
                     }
                 }
 
                 if (r["alias"] != null)
                 {
-                    JArray alias = (JArray)JsonConvert.DeserializeObject(((object)r["alias"]).ToString());
+                    JArray alias = (JArray)JsonConvert.DeserializeObject(r["alias"].ToString());
                     foreach (JToken t2 in alias)
                     {
-                        linea.addAlias(((object)t2["alias"]).ToString());
+                        linea.addAlias(t2["alias"].ToString());
                     }
                 }
 
@@ -525,7 +520,7 @@ namespace POS
                 this.documento.subtype = 5;
                 labelSubtype.Text = "BOLETA MANUAL";
                 folio_manual.Visible = true;
-                folio_manual.Text = ((object)data["fiscal_num"]).ToString();
+                folio_manual.Text = data["fiscal_num"].ToString();
             }
 
             rebuild();
@@ -643,13 +638,13 @@ namespace POS
 
                 if (header.ContainsKey("error"))
                 {
-                    service.err(((object)header["error"]).ToString());
+                    service.err(header["error"].ToString());
                 }
                 else
                 {
-                    this.documento.folio = ((object)header["folio"]).ToString();
-                    this.documento.id = ((object)header["id"]).ToString();
-                    labelFolio.Text = ((object)header["folio"]).ToString();
+                    this.documento.folio = header["folio"].ToString();
+                    this.documento.id = header["id"].ToString();
+                    labelFolio.Text = header["folio"].ToString();
                 }
             }
             // A failed call unlocks the keys; a document with a folio shows why and is not saved.
@@ -752,10 +747,10 @@ namespace POS
             else if (code.Length == 8 && code.Substring(0, 2).Equals("DV"))
             {
 
-                JObject h = (JObject)JsonConvert.DeserializeObject(service.consultarDevolucion(code));
-                if (h.ContainsKey("error"))
+                JObject devolucion = (JObject)JsonConvert.DeserializeObject(service.consultarDevolucion(code));
+                if (devolucion.ContainsKey("error"))
                 {
-                    service.err(((object)h["error"]).ToString());
+                    service.err(devolucion["error"].ToString());
                 }
                 else
                 {
@@ -776,7 +771,7 @@ namespace POS
                     {
                         // The voucher enters as one unit at minus its total, so it lowers the
                         // document total.
-                        documento.addLinea(new Linea { Code = "DV", Description = code, Price = -1 * Convert.ToInt32(((object)h["total"]).ToString()), Qty = 1, LineNo = linearow, currentStock = 1 });
+                        documento.addLinea(new Linea { Code = "DV", Description = code, Price = -1 * Convert.ToInt32(devolucion["total"].ToString()), Qty = 1, LineNo = linearow, currentStock = 1 });
                         rebuild();
                     }
                 }
@@ -814,11 +809,11 @@ namespace POS
 
                 if (parsed)
                 {
-                    JObject docB = (JObject)JsonConvert.DeserializeObject(this.service.consultarCotizacion(Int32.Parse(code), "NEXT", false));
-                    if (!docB.ContainsKey("error"))
+                    JObject cotizacion = (JObject)JsonConvert.DeserializeObject(this.service.consultarCotizacion(Int32.Parse(code), "NEXT", false));
+                    if (!cotizacion.ContainsKey("error"))
                     {
 
-                        renderDocument(docB);
+                        renderDocument(cotizacion);
                         return;
                     }
 
@@ -845,7 +840,7 @@ namespace POS
 
             if (product.ContainsKey("error"))
             {
-                service.err(((object)product["error"]).ToString());
+                service.err(product["error"].ToString());
                 product_code.Text = "";
                 product_qty.Text = "";
                 product_code.Select();
@@ -990,27 +985,27 @@ namespace POS
 
         public double getPorcentaje()
         {
-            return (double)documento.Porcentaje;
+            return documento.Porcentaje;
         }
 
         public double getSubtotal()
         {
-            return (double)documento.Subtotal;
+            return documento.Subtotal;
         }
 
         public double getDescuento()
         {
-            return (double)documento.Descuento;
+            return documento.Descuento;
         }
 
         public int getTipoDescuento()
         {
-            return (int)documento.tipoDescuento;
+            return documento.tipoDescuento;
         }
 
         public int getTotalItems()
         {
-            return (int)documento.getLineas().Count;
+            return documento.getLineas().Count;
         }
 
         /// <summary>
@@ -1121,10 +1116,10 @@ namespace POS
 
             // The server must accept the folio before the payment dialog opens. On error the
             // method still returns true.
-            JObject val = (JObject)JsonConvert.DeserializeObject(this.service.validateCotizacion(this.documento.folio.ToString()));
+            JObject val = (JObject)JsonConvert.DeserializeObject(this.service.validateCotizacion(this.documento.folio));
             if (val.ContainsKey("error"))
             {
-                service.err(((object)val["error"]).ToString());
+                service.err(val["error"].ToString());
                 return true;
             }
 
@@ -1139,7 +1134,7 @@ namespace POS
                     JObject header = (JObject)JsonConvert.DeserializeObject(this.service.cerrarConPagoV2(this.documento.folio, dialog.efectivo, dialog.tarjeta, dialog.cheque, dialog.tarjeta_num, dialog.cheque_numero, dialog.transferencia, dialog.credito, this.folio_manual.Text));
                     if (header.ContainsKey("error"))
                     {
-                        service.err(((object)header["error"]).ToString());
+                        service.err(header["error"].ToString());
                         return true;
                     }
 
@@ -1149,10 +1144,10 @@ namespace POS
                     // below come from that same response.
                     this.documento.closed = 1;
 
-                    fiscal_base64 = ((object)header["fiscal_base64"]).ToString();
+                    fiscal_base64 = header["fiscal_base64"].ToString();
                     // fiscal_code selects both the ticket layout and the copy count further down.
-                    fiscal_code = int.Parse(((object)header["fiscal_code"]).ToString());
-                    fiscal_num = ((object)header["fiscal_num"]).ToString();
+                    fiscal_code = int.Parse(header["fiscal_code"].ToString());
+                    fiscal_num = header["fiscal_num"].ToString();
                     pagar_efectivo = dialog.efectivo;
                     pagar_cheque = dialog.cheque;
                     pagar_tarjeta = dialog.tarjeta;
@@ -1451,20 +1446,20 @@ namespace POS
                     if (doctype == -1)
                     {
                         PosExt.Centrar(bw);
-                        PosExt.SendText(bw, "RETIRO DE PRODUCTOS " + this.documento.folio.ToString().Trim());
+                        PosExt.SendText(bw, "RETIRO DE PRODUCTOS " + this.documento.folio.Trim());
                         add_lines = 1;
                     }
 
                     if (doctype == 1)
                     {
                         PosExt.Centrar(bw);
-                        PosExt.SendText(bw, "COTIZACION " + this.documento.folio.ToString().Trim());
+                        PosExt.SendText(bw, "COTIZACION " + this.documento.folio.Trim());
                         add_lines = 1;
                     }
                     if (doctype == 0)
                     {
                         PosExt.Centrar(bw);
-                        PosExt.SendText(bw, "COMPROBANTE COMPRA " + this.documento.folio.ToString().Trim());
+                        PosExt.SendText(bw, "COMPROBANTE COMPRA " + this.documento.folio.Trim());
                         add_lines = 1;
                     }
                     if (doctype == 35)
@@ -1533,20 +1528,20 @@ namespace POS
 
 
                         double bruto = l.Price;
-                        double cant_1 = l.Qty;
+                        double cant = l.Qty;
                         // Line amount before discount is Qty x Price. For example, 3 x 1.500
                         // prints $ 4.500. The line discount is shown separately below it.
-                        double t1 = (l.Qty * l.Price);
+                        double totalLinea = (l.Qty * l.Price);
                         PosExt.SendText(bw, "" + description, 1);
                         if (doctype == -1)
                         {
                             // The withdrawal slip shows quantities and unit price only. It has no
                             // line totals and no summary block.
-                            PosExt.SendText(bw, ("[" + l.Code + "]".PadRight(9) + " " + cant_1.ToString() + " x " + bruto.ToString("N0")).PadRight(19, ' '));
+                            PosExt.SendText(bw, ("[" + l.Code + "]".PadRight(9) + " " + cant.ToString() + " x " + bruto.ToString("N0")).PadRight(19, ' '));
                         }
                         else
                         {
-                            PosExt.SendText(bw, ("[" + l.Code + "]".PadRight(9) + " " + cant_1.ToString() + " x " + bruto.ToString("N0")).PadRight(9, ' ') + " $ " + t1.ToString("N0").PadLeft(10, ' '));
+                            PosExt.SendText(bw, ("[" + l.Code + "]".PadRight(9) + " " + cant.ToString() + " x " + bruto.ToString("N0")).PadRight(9, ' ') + " $ " + totalLinea.ToString("N0").PadLeft(10, ' '));
 
                             if (l.descuentoValor > 0)
                             {
@@ -1561,13 +1556,13 @@ namespace POS
                     {
                         PosExt.FeedLines(bw, 2);
 
-                        PosExt.SendText(bw, "= Subtotal:".PadRight(33, ' ') + "$ " + ((double)this.documento.Subtotal).ToString("N0").PadLeft(10, ' '));
+                        PosExt.SendText(bw, "= Subtotal:".PadRight(33, ' ') + "$ " + this.documento.Subtotal.ToString("N0").PadLeft(10, ' '));
 
-                        PosExt.SendText(bw, "- Descuentos:".PadRight(33, ' ') + "$ " + ((double)this.documento.Descuento).ToString("N0").PadLeft(10, ' '));
+                        PosExt.SendText(bw, "- Descuentos:".PadRight(33, ' ') + "$ " + this.documento.Descuento.ToString("N0").PadLeft(10, ' '));
 
-                        PosExt.SendText(bw, "= Neto:".PadRight(33, ' ') + "$ " + ((double)this.documento.Neto).ToString("N0").PadLeft(10, ' '));
+                        PosExt.SendText(bw, "= Neto:".PadRight(33, ' ') + "$ " + this.documento.Neto.ToString("N0").PadLeft(10, ' '));
 
-                        PosExt.SendText(bw, "+ IVA:".PadRight(33, ' ') + "$ " + ((double)this.documento.Impuestos).ToString("N0").PadLeft(10, ' '));
+                        PosExt.SendText(bw, "+ IVA:".PadRight(33, ' ') + "$ " + this.documento.Impuestos.ToString("N0").PadLeft(10, ' '));
 
 
 
@@ -1575,16 +1570,12 @@ namespace POS
                         // is "1" and the adjustment is non-zero.
                         if (Program.leyredondeo.Equals("1") && this.documento.ajustes != 0)
                         {
-                            PosExt.SendText(bw, "+ Ley Rd:".PadRight(33, ' ') + "$ " + ((double)this.documento.ajustes).ToString("N0").PadLeft(10, ' '));
+                            PosExt.SendText(bw, "+ Ley Rd:".PadRight(33, ' ') + "$ " + this.documento.ajustes.ToString("N0").PadLeft(10, ' '));
                         }
 
-                        PosExt.SendText(bw, string.Concat("-------------------------------------------"));
+                        PosExt.SendText(bw, "-------------------------------------------");
 
-                        string a = "Total a pagar: ".PadRight(32, ' ');
-                        double total = (double)this.documento.Total;
-                        string b = total.ToString("N0").PadLeft(10, ' ');
-                        string v = a + "$ " + b;
-                        PosExt.MiddleText(bw, v);
+                        PosExt.MiddleText(bw, "Total a pagar: ".PadRight(32, ' ') + "$ " + this.documento.Total.ToString("N0").PadLeft(10, ' '));
 
                         PosExt.NormalFont(bw, "", true);
                     }
@@ -1597,8 +1588,8 @@ namespace POS
                         PosExt.FeedLines(bw, 1);
 
                         PosExt.Centrar(bw);
-                        PosExt.CodigoBarra(bw, "{B" + this.documento.folio.ToString().Trim());
-                        PosExt.SendText(bw, this.documento.folio.ToString().Trim());
+                        PosExt.CodigoBarra(bw, "{B" + this.documento.folio.Trim());
+                        PosExt.SendText(bw, this.documento.folio.Trim());
                         PosExt.FeedLines(bw, 1);
 
                         PosExt.Izquierda(bw);
@@ -1745,7 +1736,7 @@ namespace POS
             DocInfo1.pDataType = "RAW";
             DocInfo1.pDocName = "POS";
 
-            IntPtr hPrinter = new IntPtr(0);
+            IntPtr hPrinter = IntPtr.Zero;
 
             // OpenPrinter and StartDocPrinter failures raise Win32Exception, carrying the last
             // Win32 error from these calls.
@@ -1957,7 +1948,7 @@ namespace POS
             }
             catch (Exception e2)
             {
-                int bb = (int)MessageBox.Show(e2.Message);
+                MessageBox.Show(e2.Message);
             }
 
 
@@ -2119,7 +2110,7 @@ namespace POS
             using (BuscarOT dialog = new BuscarOT(this.auxsellercode))
             {
                 DialogResult result = dialog.ShowDialog();
-                if ((result == DialogResult.OK) && !(dialog.returnVal.ToString().Equals("")))
+                if ((result == DialogResult.OK) && !(dialog.returnVal.Equals("")))
                 {
                     // The chosen "OT" + 6 digits attaches the work order as if typed in the code box.
                     productAdd(dialog.returnVal);
@@ -2159,12 +2150,12 @@ namespace POS
 
                         foreach (JToken v in vendedores)
                         {
-                            if (((object)v["username"]).ToString().Equals(dialog.returnVal))
+                            if (v["username"].ToString().Equals(dialog.returnVal))
                             {
-                                this.sellercode = ((object)v["username"]).ToString();
-                                this.sellername = ((object)v["name"]).ToString();
-                                this.auxsellercode = ((object)v["username"]).ToString();
-                                this.auxsellername = ((object)v["name"]).ToString();
+                                this.sellercode = v["username"].ToString();
+                                this.sellername = v["name"].ToString();
+                                this.auxsellercode = v["username"].ToString();
+                                this.auxsellername = v["name"].ToString();
                                 this.labelVendedor.Text = this.auxsellername;
                                 encontrado = 1;
 
@@ -2289,7 +2280,7 @@ namespace POS
 
                 if (data.ContainsKey("error"))
                 {
-                    this.service.err(((object)data["error"]).ToString());
+                    this.service.err(data["error"].ToString());
                     return;
                 }
 
@@ -2310,7 +2301,7 @@ namespace POS
                     return;
                 }
 
-                setCliente((string)dialog.returnVal.ToString());
+                setCliente(dialog.returnVal);
             }
         }
 
@@ -2324,23 +2315,23 @@ namespace POS
 
             if (data.ContainsKey("error"))
             {
-                this.service.err(((object)data["error"]).ToString());
+                this.service.err(data["error"].ToString());
                 return;
             }
 
-            labelCustomerCode.Text = ((object)data["code"]).ToString();
-            labelCustomerName.Text = ((object)data["name"]).ToString();
-            documento.customerActivity = ((object)data["activity"]).ToString();
-            documento.customerAddress = ((object)data["address"]).ToString();
-            documento.customerCellphone = ((object)data["cellphone"]).ToString();
-            documento.customerCity = ((object)data["city"]).ToString();
-            documento.customerCode = ((object)data["code"]).ToString();
-            documento.customerName = ((object)data["name"]).ToString();
-            documento.customerCounty = ((object)data["county"]).ToString();
-            documento.customerContact = ((object)data["contact"]).ToString();
-            documento.customerPhone = ((object)data["phone"]).ToString();
-            documento.customerEmail = ((object)data["email"]).ToString();
-            documento.bestprice = ((object)data["bestprice"]).ToString().Equals("1") ? true : false;
+            labelCustomerCode.Text = data["code"].ToString();
+            labelCustomerName.Text = data["name"].ToString();
+            documento.customerActivity = data["activity"].ToString();
+            documento.customerAddress = data["address"].ToString();
+            documento.customerCellphone = data["cellphone"].ToString();
+            documento.customerCity = data["city"].ToString();
+            documento.customerCode = data["code"].ToString();
+            documento.customerName = data["name"].ToString();
+            documento.customerCounty = data["county"].ToString();
+            documento.customerContact = data["contact"].ToString();
+            documento.customerPhone = data["phone"].ToString();
+            documento.customerEmail = data["email"].ToString();
+            documento.bestprice = data["bestprice"].ToString().Equals("1");
             rebuild();
 
         }
@@ -2356,7 +2347,7 @@ namespace POS
                     return;
                 }
 
-                productAdd((string)dialog.returnVal.ToString());
+                productAdd(dialog.returnVal);
             }
         }
 
@@ -2445,7 +2436,7 @@ namespace POS
             
             using (Config dialog = new Config())
             {
-                DialogResult result = dialog.ShowDialog();
+                dialog.ShowDialog();
 
 
 
@@ -2490,7 +2481,7 @@ namespace POS
             JObject val = (JObject)JsonConvert.DeserializeObject(this.service.consultarSupervisor(this.supervisorCode.Text.Trim()));
             if (val.ContainsKey("error"))
             {
-                service.err(((object)val["error"]).ToString());
+                service.err(val["error"].ToString());
                 return;
             }
             else
@@ -2843,7 +2834,7 @@ namespace POS
             // 
             // btnLogo
             // 
-            this.btnLogo.Image = global::Properties.Resources.pritevio;
+            this.btnLogo.Image = global::POS.Properties.Resources.pritevio;
             this.btnLogo.Location = new System.Drawing.Point(215, 19);
             this.btnLogo.Name = "btnLogo";
             this.btnLogo.Size = new System.Drawing.Size(80, 76);
@@ -3152,7 +3143,7 @@ namespace POS
             // btnPagarManual
             // 
             this.btnPagarManual.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnPagarManual.Image = global::Properties.Resources.payment_method;
+            this.btnPagarManual.Image = global::POS.Properties.Resources.payment_method;
             this.btnPagarManual.Location = new System.Drawing.Point(12, 495);
             this.btnPagarManual.Name = "btnPagarManual";
             this.btnPagarManual.Size = new System.Drawing.Size(40, 40);
@@ -3321,7 +3312,7 @@ namespace POS
         {
             using (NuevoMovimientoCaja dialog = new NuevoMovimientoCaja(1))
             {
-                DialogResult result = dialog.ShowDialog();
+                dialog.ShowDialog();
 
 
 
@@ -3332,7 +3323,7 @@ namespace POS
         {
             using (NuevoMovimientoCaja dialog = new NuevoMovimientoCaja(2))
             {
-                DialogResult result = dialog.ShowDialog();
+                dialog.ShowDialog();
 
 
 
