@@ -51,7 +51,7 @@ namespace POS
             KeyPreview = true;
         }
 
-        private void BuscarOT_Load(object sender, EventArgs e)
+        private void BuscarPedido_Load(object sender, EventArgs e)
         {
             // The grid is bound before the columns are added, so it generates one grid column per
             // DataTable column. The index-based settings below therefore depend on the order of
@@ -132,19 +132,17 @@ namespace POS
             int i = 0;
             foreach (ManagementObject mo in mos.Get())
             {
-                object modelName = mo.GetPropertyValue("Name");
+                object printerName = mo.GetPropertyValue("Name");
                 object status = mo.GetPropertyValue("Status");
-                object def = mo.GetPropertyValue("Default");
-                object shared = mo.GetPropertyValue("Network");
 
                 // Printers whose WMI Status contains "Degraded" are left out of both lists.
                 if (!status.ToString().Contains("Degraded"))
                 {
-                    printboxPedido.Items.Add(modelName.ToString());
-                    printboxEtiqueta.Items.Add(modelName.ToString());
+                    printboxPedido.Items.Add(printerName.ToString());
+                    printboxEtiqueta.Items.Add(printerName.ToString());
                     // The saved printer name is matched without regard to case.
-                    if (selprint.Equals(modelName.ToString(), StringComparison.InvariantCultureIgnoreCase)) { this.printboxPedido.SelectedIndex = i; }
-                    if (selprintetiqueta.Equals(modelName.ToString(), StringComparison.InvariantCultureIgnoreCase)) { this.printboxEtiqueta.SelectedIndex = i; }
+                    if (selprint.Equals(printerName.ToString(), StringComparison.InvariantCultureIgnoreCase)) { this.printboxPedido.SelectedIndex = i; }
+                    if (selprintetiqueta.Equals(printerName.ToString(), StringComparison.InvariantCultureIgnoreCase)) { this.printboxEtiqueta.SelectedIndex = i; }
                     i++;
                 }
             }
@@ -232,7 +230,7 @@ namespace POS
             }
         }
 
-        private void BuscarOT_KeyUp(object sender, KeyEventArgs e)
+        private void BuscarPedido_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F5)
             {
@@ -392,7 +390,7 @@ namespace POS
             }
             else
             {
-                renderDocument(jdata);
+                cargarDocumento(jdata);
                 return true;
             }
         }
@@ -402,7 +400,7 @@ namespace POS
         /// missing key makes the indexer return null, and the ToString or Value call that follows
         /// then throws.
         /// </summary>
-        private void renderDocument(JObject data)
+        private void cargarDocumento(JObject data)
         {
             documento = new Documento();
             documento.folio = data["folio"].ToString();
@@ -486,24 +484,23 @@ namespace POS
                 PosExt.FeedLines(bw, 1);
                 PosExt.SendText(bw, "=======================================");
                 PosExt.Centrar(bw);
-                PosExt.SendText(bw, "PEDIDO " + documento.folio.ToString().Trim());
+                PosExt.SendText(bw, "PEDIDO " + documento.folio.Trim());
                 PosExt.Izquierda(bw);
                 PosExt.SendText(bw, "=======================================");
                 PosExt.FeedLines(bw, 1);
 
                 foreach (Linea productoLinea in documento.getLineas())
                 {
-                    String c = productoLinea.Code;
-                    String n = productoLinea.Description;
+                    String descripcion = productoLinea.Description;
                     // The description is cut to 30 characters so that it fits the receipt line.
-                    if(n.Length > 30) { n = n.Substring(0, 30); }
-                    double pc = productoLinea.Price;
-                    double q = productoLinea.Qty;
-                    double t = productoLinea.Qty * productoLinea.Price;
+                    if(descripcion.Length > 30) { descripcion = descripcion.Substring(0, 30); }
+                    double precio = productoLinea.Price;
+                    double cantidad = productoLinea.Qty;
+                    double total = productoLinea.Qty * productoLinea.Price;
 
-                    PosExt.SendText(bw, n.ToString(), 1);
+                    PosExt.SendText(bw, descripcion, 1);
 
-                    PosExt.SendText(bw, (("[" + productoLinea.Code + "]").PadRight(9) + " " + q.ToString() + " x " + pc.ToString("N0")).PadRight(13,' ')+ "$ " + t.ToString("N0").PadLeft(10, ' '));
+                    PosExt.SendText(bw, (("[" + productoLinea.Code + "]").PadRight(9) + " " + cantidad.ToString() + " x " + precio.ToString("N0")).PadRight(13,' ')+ "$ " + total.ToString("N0").PadLeft(10, ' '));
 
                 }
 
@@ -512,8 +509,8 @@ namespace POS
 
                 // IVA is computed here as 19% of documento.Neto, rounded to whole pesos, and
                 // added to it. Example: Neto 10000 gives IVA 1900 and Total 11900.
-                double Iva = Math.Round(((double)documento.Neto * (19.0 / 100.0)), 0);
-                double Tot = ((double)documento.Neto + Iva);
+                double Iva = Math.Round((documento.Neto * (19.0 / 100.0)), 0);
+                double Tot = (documento.Neto + Iva);
 
                 PosExt.SendText(bw, "Neto:".PadRight(18, ' ') + "$ " + documento.Neto.ToString("N0").PadLeft(12,' '));
                 PosExt.SendText(bw, "IVA:".PadRight(18, ' ') + "$ " + Iva.ToString("N0").PadLeft(12, ' '));
@@ -541,7 +538,7 @@ namespace POS
             di.pDataType = "RAW";
             di.pDocName = "POS";
 
-            IntPtr hPrinter = new IntPtr(0);
+            IntPtr hPrinter = IntPtr.Zero;
             if (NativeMethods.OpenPrinter(printerName.Normalize(), out hPrinter, IntPtr.Zero) == false) { throw new Win32Exception(); };
             // On a failed start the printer is closed before the error, read first, goes up.
             if (NativeMethods.StartDocPrinter(hPrinter, 1, di) == false) { var error = new Win32Exception(); NativeMethods.ClosePrinter(hPrinter); throw error; };
@@ -642,7 +639,7 @@ namespace POS
 
         private void BtnEtiquetas_Click(object sender, EventArgs e)
         {
-            int penultimo = 0;
+            int etiquetaPendiente = 0;
 
             // The label printer choice is saved before validation, the same way as for the order
             // printer.
@@ -662,13 +659,13 @@ namespace POS
                 int i = 0;
                 string code1 = "";
                 string desc1a = "";
-                string desc2a = "";
+                string desc1b = "";
                 string price1 = "";
 
 
                 // Labels are printed two per strip. Each unit of quantity is one label, so a line
                 // with Qty 3 gives three labels. Even positions of the running counter are held in
-                // code1/desc1a/desc2a/price1, and odd positions send the held label together with
+                // code1/desc1a/desc1b/price1, and odd positions send the held label together with
                 // the current one in a single job.
                 foreach (Linea productoLinea in documento.getLineas())
                 {
@@ -681,27 +678,27 @@ namespace POS
                         if (i % 2 != 0)
                         {
                             var code = productoLinea.Code;
-                            string desc1;
-                            string desc2;
+                            string desc2a;
+                            string desc2b;
                             // The description is split into two label lines. The first line holds
                             // the first 24 characters and the second holds at most the next 22.
                             // Example: a 50-character text gives characters 0–23 and 24–45, and
                             // characters 46–49 are not printed.
                             if (productoLinea.Description.Length > 24)
                             {
-                                desc1 = productoLinea.Description.Substring(0, 24);
+                                desc2a = productoLinea.Description.Substring(0, 24);
                                 int l = productoLinea.Description.Length - 24;
                                 if (l > 22) { l = 22; }
-                                desc2 = productoLinea.Description.Substring(24, l);
+                                desc2b = productoLinea.Description.Substring(24, l);
                             }
                             else
                             {
-                                desc1 = productoLinea.Description.ToString();
-                                desc2 = "";
+                                desc2a = productoLinea.Description;
+                                desc2b = "";
                             }
                             string price = productoLinea.salePrice.ToString();
-                            Print(this.printboxEtiqueta.Text, ImprimirEtiquetas(code1, code, desc1a, desc2a, desc1, desc2, price1, price));
-                            penultimo = 0;
+                            Print(this.printboxEtiqueta.Text, ImprimirEtiquetas(code1, code, desc1a, desc1b, desc2a, desc2b, price1, price));
+                            etiquetaPendiente = 0;
                         }
                         else
                         {
@@ -711,26 +708,26 @@ namespace POS
                                 desc1a = productoLinea.Description.Substring(0, 24);
                                 int l = productoLinea.Description.Length - 24;
                                 if (l > 22) { l = 22; }
-                                desc2a = productoLinea.Description.Substring(24, l);
+                                desc1b = productoLinea.Description.Substring(24, l);
                             }
                             else
                             {
-                                desc1a = productoLinea.Description.ToString();
-                                desc2a = "";
+                                desc1a = productoLinea.Description;
+                                desc1b = "";
                             }
                             price1 = productoLinea.salePrice.ToString();
-                            penultimo = 1;
+                            etiquetaPendiente = 1;
                         }
                         i++;
                     }
                     
                 }
 
-                // After the loop, penultimo is 1 when a label is still held without a partner.
+                // After the loop, etiquetaPendiente is 1 when a label is still held without a partner.
                 // That label is printed alone, with filler text and price "0" in the second slot.
-                if (penultimo == 1)
+                if (etiquetaPendiente == 1)
                 {
-                    Print(this.printboxEtiqueta.Text, ImprimirEtiquetas(code1, "", desc1a, desc2a, "xxxxx","xxxxx", price1, "0"));
+                    Print(this.printboxEtiqueta.Text, ImprimirEtiquetas(code1, "", desc1a, desc1b, "xxxxx","xxxxx", price1, "0"));
                 }
             }
         }
@@ -745,12 +742,12 @@ namespace POS
             using (var ms = new MemoryStream())
             using (var bw = new StreamWriter(ms))
             {
-                string color1 = ";";
-                string color2 = ";";
+                string separador1 = ";";
+                string separador2 = ";";
                 // The character placed after '>' in the barcode data depends on the code length:
                 // ':' for codes shorter than 4 characters, ';' otherwise.
-                if(code1.Length <4) { color1 = ":"; }
-                if(code2.Length <4) { color2 = ":"; }
+                if(code1.Length <4) { separador1 = ":"; }
+                if(code2.Length <4) { separador2 = ":"; }
 
                 bw.Write("" + (char)0x10 + "^XA"); // Inicio
                 bw.Write("" + (char)0x10 + "^MMT");
@@ -758,23 +755,21 @@ namespace POS
                 bw.Write("" + (char)0x10 + "^LL0240"); // Length
                 bw.Write("" + (char)0x10 + "^LS0");
                 bw.Write("" + (char)0x10 + "^BY3, 3, 52 ^FT13, 236 ^BCN,, N, N");
-                bw.Write("" + (char)0x10 + "^FD>" + color1 + code1.ToUpper() + "^FS");
-                bw.Write("" + (char)0x10 + "^FT31,98^A0N,28,28 ^FH\\^FD" + desc1a.ToString().ToUpper() + "^FS");
-                bw.Write("" + (char)0x10 + "^FT31,132^A0N,28,28 ^FH\\^FD" + desc1b.ToString().ToUpper() + "^FS");
-                bw.Write("" + (char)0x10 + "^FT259,224^A0N,45,45 ^FH\\^FD" + code1.ToString().ToUpper() + " ^FS");
+                bw.Write("" + (char)0x10 + "^FD>" + separador1 + code1.ToUpper() + "^FS");
+                bw.Write("" + (char)0x10 + "^FT31,98^A0N,28,28 ^FH\\^FD" + desc1a.ToUpper() + "^FS");
+                bw.Write("" + (char)0x10 + "^FT31,132^A0N,28,28 ^FH\\^FD" + desc1b.ToUpper() + "^FS");
+                bw.Write("" + (char)0x10 + "^FT259,224^A0N,45,45 ^FH\\^FD" + code1.ToUpper() + " ^FS");
                 // Prices arrive as text but are formatted with N0, which adds group separators for
                 // the current culture.
                 int p1 = Convert.ToInt32(price1);
-                string linea1 = "" + (char)0x10 + "^FT13,183^A0N,56,55 ^FH\\^FD$ " + p1.ToString("N0") + "^FS";
-                bw.Write(linea1);
+                bw.Write("" + (char)0x10 + "^FT13,183^A0N,56,55 ^FH\\^FD$ " + p1.ToString("N0") + "^FS");
                 bw.Write("" + (char)0x10 + "^BY3,3,52^FT457,236 ^BCN,,N,N");
-                bw.Write("" + (char)0x10 + "^FD>" + color2 + code2.ToUpper() + "^FS");
-                bw.Write("" + (char)0x10 + "^FT440,98^A0N,28,28 ^FH\\^FD" + desc2a.ToString().ToUpper() + "^FS");
-                bw.Write("" + (char)0x10 + "^FT440,132^A0N,28,28 ^FH\\^FD" + desc2b.ToString().ToUpper() + "^FS");
-                bw.Write("" + (char)0x10 + "^FT713,224^A0N,45,45 ^FH\\^FD" + code2.ToString().ToUpper() + " ^FS");
+                bw.Write("" + (char)0x10 + "^FD>" + separador2 + code2.ToUpper() + "^FS");
+                bw.Write("" + (char)0x10 + "^FT440,98^A0N,28,28 ^FH\\^FD" + desc2a.ToUpper() + "^FS");
+                bw.Write("" + (char)0x10 + "^FT440,132^A0N,28,28 ^FH\\^FD" + desc2b.ToUpper() + "^FS");
+                bw.Write("" + (char)0x10 + "^FT713,224^A0N,45,45 ^FH\\^FD" + code2.ToUpper() + " ^FS");
                 p1 = Convert.ToInt32(price2);
-                string linea2 = "" + (char)0x10 + "^FT440,183^A0N,56,55 ^FH\\^FD$ " + p1.ToString("N0") + "^FS";
-                bw.Write(linea2);
+                bw.Write("" + (char)0x10 + "^FT440,183^A0N,56,55 ^FH\\^FD$ " + p1.ToString("N0") + "^FS");
                 bw.Write("" + (char)0x10 + "^PQ1,0,1,Y^XZ");
 
                 bw.Flush();
@@ -1035,8 +1030,8 @@ namespace POS
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "BuscarPedido";
             this.Text = " ";
-            this.Load += new System.EventHandler(this.BuscarOT_Load);
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.BuscarOT_KeyUp);
+            this.Load += new System.EventHandler(this.BuscarPedido_Load);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.BuscarPedido_KeyUp);
             ((System.ComponentModel.ISupportInitialize)(this.resultados)).EndInit();
             this.gbp1.ResumeLayout(false);
             this.gbp1.PerformLayout();

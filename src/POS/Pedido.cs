@@ -66,7 +66,7 @@ namespace POS
     DataTable dt = new DataTable();
     Label label15;
     Label labelDescuento;
-    JObject t = new JObject();
+    JObject productoActual = new JObject();
 
     private System.ComponentModel.IContainer components = null;
 
@@ -139,7 +139,7 @@ namespace POS
         this.inputDescGlobalPorcentaje.Text = this.documento.Porcentaje.ToString();
 
         JArray lineas = JArray.Parse(result["lines"].ToString());
-        int bCount = 0;
+        int lineNo = 0;
         // Lines are numbered from 0 in the order the service returns them.
         foreach (var linea in lineas)
         {
@@ -153,9 +153,9 @@ namespace POS
             salePrice = linea["current_price"].Value<int>(),
             descuentoValor = linea["discount"].Value<int>(),
             descuentoPorcentaje = linea["porc"].Value<double>(),
-            LineNo = bCount
+            LineNo = lineNo
           });
-          bCount++;
+          lineNo++;
         }
         this.inputRUT.Text = result["customerCode"].ToString();
         this.inputName.Text = result["customerName"].ToString();
@@ -373,7 +373,7 @@ namespace POS
         if (q.ShowDialog() == DialogResult.OK
           && !q.returnVal.Trim().Equals(""))
         {
-          this.setProveedor(q.returnVal.ToString());
+          this.setProveedor(q.returnVal);
           this.inputCode.Enabled = true;
           this.button1.Enabled = true;
           this.inputCode.Select();
@@ -449,16 +449,14 @@ namespace POS
       documento.calcular(false);
       dt.Rows.Clear();
 
-      var n = 1;
       if (documento.getLineas().Count > 0)
       {
-        foreach (Linea s1 in documento.getLineas())
+        foreach (Linea linea in documento.getLineas())
         {
-          Console.WriteLine("ADD Linea: " + s1.Code);
+          Console.WriteLine("ADD Linea: " + linea.Code);
           // The grid's P.Unit column is the list price less its percentage, computed here for
           // display only. For example, 1000 at 15 gives 850.
-          dt.Rows.Add(s1.Code, s1.Qty, s1.Description, s1.Price, s1.descuentoPorcentaje, (double)s1.Price - ((double)s1.Price * (s1.descuentoPorcentaje / 100d)), s1.Total, "", s1.salePrice);
-          n++;
+          dt.Rows.Add(linea.Code, linea.Qty, linea.Description, linea.Price, linea.descuentoPorcentaje, linea.Price - (linea.Price * (linea.descuentoPorcentaje / 100d)), linea.Total, "", linea.salePrice);
         }
       }
       // With no lines left, all discounts on the document are cleared.
@@ -472,28 +470,17 @@ namespace POS
         this.resultados.ClearSelection();
       }
 
-      var s = this.totalSubtotal;
       // The N0 format drops decimals and groups thousands. PadLeft(16) keeps the amounts
       // right-aligned in the labels.
-      var val = "$ " + ((double)this.documento.Subtotal).ToString("N0").PadLeft(16);
-      s.Text = val;
+      this.totalSubtotal.Text = "$ " + this.documento.Subtotal.ToString("N0").PadLeft(16);
 
-      var l = this.labelDescuento;
-      var valu = "- $ " + ((double)this.documento.Descuento).ToString("N0").PadLeft(16);
-      l.Text = valu;
+      this.labelDescuento.Text = "- $ " + this.documento.Descuento.ToString("N0").PadLeft(16);
 
-      var l1 = this.totalNETO;
+      this.totalNETO.Text = "$ " + this.documento.Neto.ToString("N0").PadLeft(16);
 
-      var val1 = "$ " + ((double)this.documento.Neto).ToString("N0").PadLeft(16);
-      l1.Text = val1;
+      this.totalIVA.Text = "$ " + this.documento.Impuestos.ToString("N0").PadLeft(16);
 
-      var l2 = this.totalIVA;
-      var val2 = "$ " + ((double)this.documento.Impuestos).ToString("N0").PadLeft(16);
-      l2.Text = val2;
-
-      var l3 = this.totalPAGAR;
-      var val3 = "$ " + ((double)this.documento.Total).ToString("N0").PadLeft(16);
-      l3.Text = val3;
+      this.totalPAGAR.Text = "$ " + this.documento.Total.ToString("N0").PadLeft(16);
       // Every rebuild ends with a save, so changes to lines, supplier or global discount are sent
       // to the service at once. The save is skipped while the order has no lines or is closed.
       save();
@@ -537,7 +524,7 @@ namespace POS
     void procesaADD(JObject data)
     {
       // The product data is kept for InputPrecio_KeyUp, which adds or edits the line from it.
-      t = data;
+      productoActual = data;
       labelDescripcion.Text = data["description"].ToString();
       this.inputQty.Enabled = true;
       this.inputPrecio.Enabled = true;
@@ -563,7 +550,7 @@ namespace POS
       }
     }
 
-    private void InputSugerido_MaskInputRejected(object sender, MaskInputRejectedEventArgs e)
+    private void InputUltimoCompra_MaskInputRejected(object sender, MaskInputRejectedEventArgs e)
     {
 
     }
@@ -657,15 +644,15 @@ namespace POS
         // new line being appended.
         if (activeLine > -1)
         {
-          // t holds the product JSON set by the most recent procesaADD call, or the edited line's
-          // code and description.
-          documento.editProductFromRestBuy(activeLine, t, itemQty, itemCompra, itemDescuento, itemUnitario, itemSugerido);
+          // productoActual holds the product JSON set by the most recent procesaADD call, or the
+          // edited line's code and description.
+          documento.editProductFromRestBuy(activeLine, productoActual, itemQty, itemCompra, itemDescuento, itemUnitario, itemSugerido);
           activeLine = -1;
           cancelEdit();
         }
         else
         {
-          documento.addProductFromRestBuy(t, itemQty, itemCompra, itemDescuento, itemUnitario, itemSugerido);
+          documento.addProductFromRestBuy(productoActual, itemQty, itemCompra, itemDescuento, itemUnitario, itemSugerido);
         }
 
         rebuild();
@@ -691,7 +678,7 @@ namespace POS
         // line order, which rebuild provides.
         this.activeLine = e.RowIndex;
         // Confirming the edit without a new lookup keeps the line's product.
-        t = new JObject { ["code"] = dt.Rows[activeLine][0].ToString(), ["description"] = dt.Rows[activeLine][2].ToString() };
+        productoActual = new JObject { ["code"] = dt.Rows[activeLine][0].ToString(), ["description"] = dt.Rows[activeLine][2].ToString() };
         labelMod.Text = "MODIFICANDO LINEA " + (activeLine + 1).ToString() + "- CODIGO: " + dt.Rows[activeLine][0].ToString();
         labelMod.Visible = true;
         inputModBorrar.Visible = true;
@@ -936,7 +923,7 @@ namespace POS
 
     private void InputDescGlobalMonto_KeyUp(object sender, KeyEventArgs e)
     {
-      double subt = (double)this.documento.Subtotal;
+      double subt = this.documento.Subtotal;
       double monto = 0;
       double.TryParse(this.inputDescGlobalMonto.Text, out monto);
       // The percentage is the amount over the subtotal, rounded to two places. For example, 2000
@@ -980,7 +967,7 @@ namespace POS
 
     private void InputDescGlobalPorcentaje_KeyUp(object sender, KeyEventArgs e)
     {
-      double subt = (double)this.documento.Subtotal;
+      double subt = this.documento.Subtotal;
       double porc = 0d;
       double.TryParse(this.inputDescGlobalPorcentaje.Text, out porc);
       // The amount is the subtotal times the percentage, rounded to whole units. For example, a
@@ -1014,8 +1001,8 @@ namespace POS
         else
         {
 
-          JObject dataRH = (JObject)JsonConvert.DeserializeObject(service.consultarFacturaCompra(this.inputRUT.Text, this.inputFactura.Text));
-          if (dataRH.ContainsKey("error"))
+          JObject respuesta = (JObject)JsonConvert.DeserializeObject(service.consultarFacturaCompra(this.inputRUT.Text, this.inputFactura.Text));
+          if (respuesta.ContainsKey("error"))
           {
             service.err("Error al obtener documento");
           }
@@ -1024,7 +1011,7 @@ namespace POS
             // The invoice arrives as a JSON string inside the "json" field, so it is parsed a
             // second time. Its lines are under "Detalle" and its global discount is under
             // "DscRcgGlobal".
-            JObject jsonData = JObject.Parse(dataRH["json"].ToString());
+            JObject jsonData = JObject.Parse(respuesta["json"].ToString());
             JArray detalleData = JArray.Parse(jsonData["Detalle"].ToString());
             if (detalleData.Count == 0)
             {
@@ -1032,7 +1019,7 @@ namespace POS
             }
             else
             {
-              int bCount = 0;
+              int lineNo = 0;
               foreach (var linea in detalleData)
               {
                 documento.addLinea(new Linea()
@@ -1045,13 +1032,13 @@ namespace POS
                   salePrice = linea["price"].Value<int>(),
                   descuentoValor = 0,
                   descuentoPorcentaje = 0,
-                  LineNo = bCount
+                  LineNo = lineNo
                 });
-                bCount++;
+                lineNo++;
               }
 
 
-              JObject transport = JObject.Parse(jsonData["DscRcgGlobal"].ToString());
+              JObject descuentoGlobal = JObject.Parse(jsonData["DscRcgGlobal"].ToString());
 
               // ** TERMINA DE CARGAR TABLA **//
               inputFactura.Enabled = false;
@@ -1060,11 +1047,11 @@ namespace POS
               // invoice's global percentage is turned into an amount.
               rebuild();
 
-              double subt = (double)documento.Subtotal;
-              inputDescGlobalPorcentaje.Text = transport["ValorDR"].Value<string>();
+              double subt = documento.Subtotal;
+              inputDescGlobalPorcentaje.Text = descuentoGlobal["ValorDR"].Value<string>();
               // This uses the same rounding as the percentage field. For example, a subtotal of
               // 20000 and a ValorDR of 5 give 1000.
-              inputDescGlobalMonto.Text = Math.Round((subt * (transport["ValorDR"].Value<double>() / 100)), 0).ToString();
+              inputDescGlobalMonto.Text = Math.Round((subt * (descuentoGlobal["ValorDR"].Value<double>() / 100)), 0).ToString();
 
               // The second rebuild applies and saves the global discount that was just filled in.
               rebuild();
@@ -1527,7 +1514,7 @@ namespace POS
       this.inputUltimoCompra.Name = "inputUltimoCompra";
       this.inputUltimoCompra.Size = new System.Drawing.Size(89, 24);
       this.inputUltimoCompra.TabIndex = 14;
-      this.inputUltimoCompra.MaskInputRejected += new System.Windows.Forms.MaskInputRejectedEventHandler(this.InputSugerido_MaskInputRejected);
+      this.inputUltimoCompra.MaskInputRejected += new System.Windows.Forms.MaskInputRejectedEventHandler(this.InputUltimoCompra_MaskInputRejected);
       // 
       // label8
       // 
