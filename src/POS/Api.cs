@@ -950,8 +950,8 @@ namespace POS {
             myRequest.AddHeader("Authorization", token);
             myRequest.AddParameter("code", code);
             var mixArray = new JsonArray();
-            foreach (var lin in mix) {
-                mixArray.Add(lin);
+            foreach (var codigo in mix) {
+                mixArray.Add(codigo);
             }
             myRequest.AddParameter("mix", mixArray.ToString());
             var resp = client.Execute(myRequest);
@@ -984,8 +984,8 @@ namespace POS {
             // Permissions go as one JSON array string. An empty list sends "[]", which the server
             // may read as "clear all permissions".
             var permArray = new JsonArray();
-            foreach (var lin in InputPerms) {
-                permArray.Add(lin);
+            foreach (var perm in InputPerms) {
+                permArray.Add(perm);
             }
             myRequest.AddParameter("perms", permArray.ToString());
 
@@ -1372,8 +1372,7 @@ namespace POS {
         /// with Esc. Closing the dialog that way is treated as not-OK.
         /// </summary>
         public bool err(string msg) {
-            DialogResult d = MessageBox.Show(msg, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            return d == DialogResult.OK;
+            return MessageBox.Show(msg, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error) == DialogResult.OK;
         }
         #endregion
 
@@ -1407,7 +1406,7 @@ namespace POS {
             myRequest.AddParameter("image", image);
             myRequest.AddParameter("packageQuantity", packageQuantity);
 
-            var Array = new JsonArray();
+            var preciosArray = new JsonArray();
             // An empty table still sends "prices" as an empty JSON array, never leaving the key
             // out. A null table throws.
             if (precios.Rows.Count > 0) {
@@ -1419,21 +1418,21 @@ namespace POS {
                     jo.Add("type", r[0].ToString());
                     jo.Add("qty", r[1].ToString());
                     jo.Add("price", r[2].ToString());
-                    Array.Add(jo);
+                    preciosArray.Add(jo);
                 }
             }
-            myRequest.AddParameter("prices", Array.ToString());
+            myRequest.AddParameter("prices", preciosArray.ToString());
 
-            var Array2 = new JsonArray();
+            var relacionadosArray = new JsonArray();
             if (relacionados.Rows.Count > 0) {
                 foreach (DataRow r in relacionados.Rows) {
                     JsonObject jo = new JsonObject();
                     // Only column 0 of each related row is sent, as product_code.
                     jo.Add("product_code", r[0].ToString());
-                    Array2.Add(jo);
+                    relacionadosArray.Add(jo);
                 }
             }
-            myRequest.AddParameter("relateds", Array2.ToString());
+            myRequest.AddParameter("relateds", relacionadosArray.ToString());
 
             Console.WriteLine(myRequest.ToString());
             Console.WriteLine("OK");
@@ -1568,8 +1567,7 @@ namespace POS {
                 // header value is exactly the token, the same as the RestSharp calls send.
                 httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue(token);
                 HttpResponseMessage response = httpClient.PostAsync(ServiceUrl + "/upload-file", form).Result;
-                string sd = response.Content.ReadAsStringAsync().Result;
-                return sd;
+                return response.Content.ReadAsStringAsync().Result;
             }
         }
 
@@ -1590,8 +1588,8 @@ namespace POS {
         /// <summary>
         /// Replaces every '&amp;' with '-'. A null input throws.
         /// </summary>
-        public string fixCadena(string fx) {
-            return fx.Replace("&", "-");
+        public string fixCadena(string cadena) {
+            return cadena.Replace("&", "-");
         }
 
         #endregion

@@ -81,18 +81,18 @@ namespace POS
         /// A purchase line: list cost, its discount percentage and the suggested sale price. The
         /// discount is kept per unit, so Price - descuentoValor is the final unit cost.
         /// </summary>
-        public void addProductFromRestBuy(JObject t, int qty, int compra, double porcentaje, int unitario, int sugerido)
+        public void addProductFromRestBuy(JObject product, int qty, int compra, double porcentaje, int unitario, int sugerido)
         {
             Linea linea = new Linea { LineNo = Lineas.Count };
             Lineas.Add(linea);
-            editProductFromRestBuy(Lineas.Count - 1, t, qty, compra, porcentaje, unitario, sugerido);
+            editProductFromRestBuy(Lineas.Count - 1, product, qty, compra, porcentaje, unitario, sugerido);
         }
 
-        public void editProductFromRestBuy(int index, JObject t, int qty, int compra, double porcentaje, int unitario, int sugerido)
+        public void editProductFromRestBuy(int index, JObject product, int qty, int compra, double porcentaje, int unitario, int sugerido)
         {
             Linea linea = Lineas[index];
-            linea.Code = t["code"].ToString();
-            linea.Description = t["description"].ToString();
+            linea.Code = product["code"].ToString();
+            linea.Description = product["description"].ToString();
             linea.Qty = qty;
             linea.Price = compra;
             linea.descuentoPorcentaje = porcentaje;

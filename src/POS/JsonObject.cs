@@ -53,13 +53,13 @@ namespace POS
                 throw new ArgumentNullException("obj");
             if (index >= obj.Count)
                 throw new ArgumentOutOfRangeException("index");
-            int num = 0;
+            int position = 0;
             foreach (KeyValuePair<string, object> keyValuePair in obj)
             {
-                if (num++ == index)
+                if (position++ == index)
                     return keyValuePair.Value;
             }
-            return (object)null;
+            return null;
         }
 
         public void Add(string key, object value) => _members.Add(key, value);
@@ -80,21 +80,21 @@ namespace POS
         {
             if (array == null)
                 throw new ArgumentNullException("array");
-            int num = this.Count;
+            int remaining = this.Count;
             foreach (KeyValuePair<string, object> keyValuePair in this)
             {
                 array[arrayIndex++] = keyValuePair;
-                if (--num <= 0)
+                if (--remaining <= 0)
                     break;
             }
         }
 
         public bool Remove(KeyValuePair<string, object> item) => _members.Remove(item.Key);
 
-        public IEnumerator<KeyValuePair<string, object>> GetEnumerator() => (IEnumerator<KeyValuePair<string, object>>)_members.GetEnumerator();
+        public IEnumerator<KeyValuePair<string, object>> GetEnumerator() => _members.GetEnumerator();
 
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => (System.Collections.IEnumerator)_members.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => _members.GetEnumerator();
 
-        public override string ToString() => SimpleJson.SerializeObject((object)this);
+        public override string ToString() => SimpleJson.SerializeObject(this);
     }
 }

@@ -178,7 +178,7 @@ namespace POS
             string Dz = "";
             for (int n = 0; n < largo; n++)
             {
-                Dz += ((Char)(Convert.ToChar(entrada % 256))).ToString();
+                Dz += Convert.ToChar(entrada % 256).ToString();
                 entrada /= 256;
             }
 
