@@ -31,7 +31,7 @@ namespace POS
         }
 
 
-        private void Devoluciones_Load(object sender, EventArgs e)
+        private void Categorias_Load(object sender, EventArgs e)
         {
             KeyPreview = true;
 
@@ -99,7 +99,7 @@ namespace POS
             this.moveAllCategory.Enabled = false;
         }
 
-        private void Devoluciones_KeyUp(object sender, KeyEventArgs e)
+        private void Categorias_KeyUp(object sender, KeyEventArgs e)
         {
             //Escape
             if (e.KeyCode == Keys.Escape )
@@ -110,9 +110,9 @@ namespace POS
 
         private void BtnNuevo_Click(object sender, EventArgs e)
         {
-            using (EditorCategoria vendedor = new EditorCategoria(this.mode))
+            using (EditorCategoria editor = new EditorCategoria(this.mode))
             {
-                if (vendedor.ShowDialog() == DialogResult.OK)
+                if (editor.ShowDialog() == DialogResult.OK)
                 {
                     refrescar();
                 }
@@ -121,9 +121,9 @@ namespace POS
 
         private void BtnEditar_Click(object sender, EventArgs e)
         {
-            using (EditorCategoria vendedor = new EditorCategoria(this.mode, this.id, this.name))
+            using (EditorCategoria editor = new EditorCategoria(this.mode, this.id, this.name))
             {
-                if (vendedor.ShowDialog() == DialogResult.OK)
+                if (editor.ShowDialog() == DialogResult.OK)
                 {
                     refrescar();
                 }
@@ -383,8 +383,8 @@ namespace POS
             this.MinimizeBox = false;
             this.Name = "Categorias";
             this.Text = "X";
-            this.Load += new System.EventHandler(this.Devoluciones_Load);
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Devoluciones_KeyUp);
+            this.Load += new System.EventHandler(this.Categorias_Load);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Categorias_KeyUp);
             ((System.ComponentModel.ISupportInitialize)(this.detvendedores)).EndInit();
             this.grupoMover.ResumeLayout(false);
             this.grupoMover.PerformLayout();

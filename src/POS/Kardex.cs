@@ -46,7 +46,7 @@ namespace POS
         }
 
         //carga inicial 
-        private void Form1_Load(object sender, EventArgs e)
+        private void Kardex_Load(object sender, EventArgs e)
         {
             // Lets the form's KeyUp handler see Escape and F2 even while the code box or the grid
             // has focus.
@@ -156,22 +156,21 @@ namespace POS
                     dt.Rows.Clear();
                     var items = 0;
                     var total = 0;
-                    foreach (var json2 in json)
+                    foreach (var movimiento in json)
                     {
                         // The last cell shows the quantity with group separators, for example 1234
                         // as "1,234" in a culture that uses commas. The TOTAL row below shows its
                         // number without grouping.
                         dt.Rows.Add(new object[] {
-                                json2["fecha1"].ToString(),
-                                json2["hora1"].ToString(),
-                                json2["product_code"].ToString(),
-                                json2["type_name"].ToString(),
-                                json2["description"].ToString(),
-                                json2["pname"].ToString(),
-                                json2["additional"].ToString(),
-                                json2["quantity"].Value<int>().ToString("N0")});
-                        ;
-                        total += json2["quantity"].Value<int>();
+                                movimiento["fecha1"].ToString(),
+                                movimiento["hora1"].ToString(),
+                                movimiento["product_code"].ToString(),
+                                movimiento["type_name"].ToString(),
+                                movimiento["description"].ToString(),
+                                movimiento["pname"].ToString(),
+                                movimiento["additional"].ToString(),
+                                movimiento["quantity"].Value<int>().ToString("N0")});
+                        total += movimiento["quantity"].Value<int>();
                         items++;
                     }
 
@@ -446,7 +445,7 @@ namespace POS
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Kardex";
             this.Text = "Kardex de producto";
-            this.Load += new EventHandler(this.Form1_Load);
+            this.Load += new EventHandler(this.Kardex_Load);
             this.KeyUp += new KeyEventHandler(this.Kardex_KeyUp);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();

@@ -673,11 +673,11 @@ namespace POS
 
         private void IngresoProducto_Click(object sender, EventArgs e)
         {
-            using (IngresoMercancias ks = new IngresoMercancias(code))
+            using (IngresoMercancias ingreso = new IngresoMercancias(code))
             {
                 // Stock is reloaded only when the dialog ends with OK and returns "OK". Anything
                 // else leaves the grid as it was.
-                if (ks.ShowDialog() != DialogResult.OK || !ks.returnVal.Trim().Equals("OK"))
+                if (ingreso.ShowDialog() != DialogResult.OK || !ingreso.returnVal.Trim().Equals("OK"))
                     return;
 
                 this.actualizarInventario();
@@ -686,9 +686,9 @@ namespace POS
 
         private void BotonEgreso_Click(object sender, EventArgs e)
         {
-            using (SalidaMercancias ks = new SalidaMercancias(code))
+            using (SalidaMercancias salida = new SalidaMercancias(code))
             {
-                if (ks.ShowDialog() != DialogResult.OK || !ks.returnVal.Trim().Equals("OK"))
+                if (salida.ShowDialog() != DialogResult.OK || !salida.returnVal.Trim().Equals("OK"))
                     return;
 
                 this.actualizarInventario();
@@ -1625,7 +1625,7 @@ namespace POS
             Double qty = 0;
             try
             {
-                qty = Double.Parse(precio_qty.Text.ToString());
+                qty = Double.Parse(precio_qty.Text);
             }
             catch (Exception)
             {
@@ -1635,14 +1635,14 @@ namespace POS
             Double precio = 0;
             try
             {
-                precio = Double.Parse(precio_precio.Text.ToString());
+                precio = Double.Parse(precio_precio.Text);
             }
             catch (Exception)
             {
 
                 
             }
-            int no = 0;
+            int encontrado = 0;
             // Tiers are matched by the quantity's text after a round trip through Double. Example:
             // typing "12.0" parses to 12 and updates the existing "12" row instead of adding a
             // duplicate.
@@ -1651,11 +1651,11 @@ namespace POS
                 if(row[1].ToString().Equals(qty.ToString()))
                 {
                     row[2] = precio.ToString();
-                    no = 1;
+                    encontrado = 1;
                     break;
                 }
             }
-            if(no == 0)
+            if(encontrado == 0)
             {
                 // New tiers are always stored with type "Desde".
                 precios.Rows.Add(new string[] { "Desde", qty.ToString(), precio.ToString() });

@@ -71,7 +71,7 @@ namespace POS
             inputCode.Select();
         }
 
-        private void Devoluciones_KeyUp(object sender, KeyEventArgs e)
+        private void Mix_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape) Close();
             else if (e.KeyCode == Keys.F2) btnProcesar.PerformClick();
@@ -405,7 +405,7 @@ namespace POS
             this.Name = "Mix";
             this.Text = "Fusión de productos";
             this.Load += new System.EventHandler(this.Mix_Load);
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Devoluciones_KeyUp);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Mix_KeyUp);
             ((System.ComponentModel.ISupportInitialize)(this.detmix)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -30,9 +30,9 @@ namespace POS
             rowsVendedores = vendedores;
             this.RolID = RolID;
             Int32 per = 0;
-            // Ymar is the x offset and Ypos the y offset of the next group box; groups are 340 px
+            // Xpos is the x offset and Ypos the y offset of the next group box; groups are 340 px
             // apart across and 305 px down.
-            Int32 Ymar = 23, Ypos = 30;
+            Int32 Xpos = 23, Ypos = 30;
             foreach (JToken item in permisos)
             {
                 JArray rows = (JArray)JsonConvert.DeserializeObject(item["items"].ToString());
@@ -56,16 +56,16 @@ namespace POS
                     {
                         per++;
                         Ypos = Ypos + 305;
-                        Ymar = 23;
+                        Xpos = 23;
                     }
                     grupo.Size = new Size(660, 290);
-                    grupo.Location = new Point(Ymar, Ypos);
+                    grupo.Location = new Point(Xpos, Ypos);
                     per++;
                 }
                 else
                 {
                     grupo.Size = new Size(320, 290);
-                    grupo.Location = new Point(Ymar, Ypos);
+                    grupo.Location = new Point(Xpos, Ypos);
                 }
 
                 Int32 posBot = 25;
@@ -98,7 +98,6 @@ namespace POS
                         }
                         else
                         {
-                            posIn = posIn + 0;
                             posBot = posBot + 50;
                         }
 
@@ -123,9 +122,9 @@ namespace POS
                     if (per % 3 == 0)
                     {
                         Ypos = Ypos + 305;
-                        Ymar = 23;
+                        Xpos = 23;
                     }
-                    else Ymar = Ymar + (rows.Count > 5 ? 680 : 340);
+                    else Xpos = Xpos + (rows.Count > 5 ? 680 : 340);
                 }
 
                 ToolStripMenuItem padre = new ToolStripMenuItem();
@@ -135,9 +134,8 @@ namespace POS
                 padre.TextAlign = ContentAlignment.MiddleLeft;
                 padre.AutoSize = true;
 
-                foreach (JToken row in rows)
+                foreach (JToken fila in rows)
                 {
-                    JToken fila = row;
                     if (fila["isMain"].ToString() == "1")
                     {
                         ToolStripMenuItem hijo = new ToolStripMenuItem();
@@ -193,7 +191,7 @@ namespace POS
                         // split[1].
                         string[] split = ((ToolStripMenuItem)sender).Name.Split('_');
                         string s = split[1];
-                        if (split[0].ToString() == "nothing" || split[0].ToString() == "group") return;
+                        if (split[0] == "nothing" || split[0] == "group") return;
                         openTool(s);
                         break;
                     }
@@ -201,7 +199,7 @@ namespace POS
                     {
                         string[] split = ((Button)sender).Name.Split('_');
                         string s = split[1];
-                        if (split[0].ToString() != "nothing" && split[0].ToString() != "group") openTool(s);
+                        if (split[0] != "nothing" && split[0] != "group") openTool(s);
                         break;
                     }
             }
@@ -223,10 +221,10 @@ namespace POS
                 case "1":
                     // Modal tools block here until closed, and are disposed then; tools opened
                     // with Show return at once and can be opened more than once.
-                    using (var a = new MantenedorProducto("")) a.ShowDialog();
+                    using (var form = new MantenedorProducto("")) form.ShowDialog();
                     break;
                 case "10":
-                    using (var b = new BuscarCodigoParaBarra()) b.ShowDialog();
+                    using (var form = new BuscarCodigoParaBarra()) form.ShowDialog();
                     break;
                 case "11":
                     new Usuarios().Show();
@@ -243,21 +241,21 @@ namespace POS
                         // value.
                         if (result == DialogResult.OK && !buscar.returnVal.Trim().Equals(""))
                         {
-                            using (var c = new EditorCliente(buscar.returnVal.ToString())) c.ShowDialog();
+                            using (var editor = new EditorCliente(buscar.returnVal)) editor.ShowDialog();
                         }
                     }
                     break;
                 case "14":
-                    using (var d = new Devoluciones()) d.ShowDialog();
+                    using (var form = new Devoluciones()) form.ShowDialog();
                     break;
                 case "16":
-                    using (var e = new BuscarProveedor()) e.ShowDialog();
+                    using (var form = new BuscarProveedor()) form.ShowDialog();
                     break;
                 case "17":
                     new BuscarPedido().Show();
                     break;
                 case "19":
-                    using (var f = new DevolucionesProveedor()) f.ShowDialog();
+                    using (var form = new DevolucionesProveedor()) form.ShowDialog();
                     break;
                 case "2":
                     using (var buscar = new BuscarProducto(1))
@@ -266,7 +264,7 @@ namespace POS
 
                         if (result == DialogResult.OK && !buscar.returnVal.Trim().Equals(""))
                         {
-                            using (var v = new MantenedorProducto(buscar.returnVal.ToString())) v.ShowDialog();
+                            using (var editor = new MantenedorProducto(buscar.returnVal)) editor.ShowDialog();
                         }
                     }
                     break;
@@ -289,7 +287,7 @@ namespace POS
                     new ReporteVentasSemanal().Show();
                     break;
                 case "3":
-                    using (var m = new Bodegas()) m.ShowDialog();
+                    using (var form = new Bodegas()) form.ShowDialog();
                     break;
                 case "4":
                     new Kardex().Show();
@@ -298,16 +296,16 @@ namespace POS
                     service.err("No disponible 5");
                     break;
                 case "6":
-                    using (var h = new Bodegas()) h.ShowDialog();
+                    using (var form = new Bodegas()) form.ShowDialog();
                     break;
                 case "7":
                     service.err("No disponible 7");
                     break;
                 case "8":
-                    using (var i = new IngresoMercancias()) i.ShowDialog();
+                    using (var form = new IngresoMercancias()) form.ShowDialog();
                     break;
                 case "9":
-                    using (var j = new SalidaMercancias()) j.ShowDialog();
+                    using (var form = new SalidaMercancias()) form.ShowDialog();
                     break;
                 case "27":
                     new Sucursales().Show();
@@ -391,7 +389,7 @@ namespace POS
             // 
             // logo
             // 
-            this.logo.Image = global::Properties.Resources.pritevio;
+            this.logo.Image = global::POS.Properties.Resources.pritevio;
             this.logo.Location = new System.Drawing.Point(1104, 546);
             this.logo.Name = "logo";
             this.logo.Size = new System.Drawing.Size(85, 76);

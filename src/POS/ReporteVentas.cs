@@ -37,7 +37,7 @@ namespace POS
         }
 
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void ReporteVentas_Load(object sender, EventArgs e)
         {
             
             // With KeyPreview on, the form's KeyUp handler receives F2 and Escape even when a
@@ -49,11 +49,9 @@ namespace POS
             desde.Refresh();
             hasta.Refresh();
 
-            String v = service.consultarVendedores();
-
             // vendedores
             Dictionary<string, string> vendedores = new Dictionary<string, string>();
-            JArray _items = (JArray)JsonConvert.DeserializeObject(v);
+            JArray _items = (JArray)JsonConvert.DeserializeObject(service.consultarVendedores());
             // These two pseudo-entries go first, so they head the list. Adding a username equal to
             // "" or "-1", or the same username twice, makes Dictionary.Add throw.
             vendedores.Add("", "Todos");
@@ -182,12 +180,9 @@ namespace POS
             {
                 armar();
                 JArray _json = (JArray)JsonConvert.DeserializeObject(result);
-                int _cant = 0;
                 double _total = 0;
-                int c = 0;
                 foreach (var item in _json)
                 {
-                    c = 0;
                     // The values are placed by position, so this order must follow the order of
                     // the columns added in armar.
                     var fila = new List<String> {
@@ -215,7 +210,6 @@ namespace POS
                     // The raw double is added rather than the rounded text, so the grand total may
                     // differ from the sum of the rounded cells by a unit.
                     _total += item["total"].Value<double>();
-                    ++_cant;
                 }
                 inputTotal.Text = "$ " + _total.ToString("N0");
             }
@@ -238,7 +232,7 @@ namespace POS
         /// <summary>
         /// F2 runs the query, the same as the Consultar button, and Escape closes the form.
         /// </summary>
-        private void Kardex_KeyUp(object sender, KeyEventArgs e)
+        private void ReporteVentas_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F2)
             {
@@ -505,8 +499,8 @@ namespace POS
             this.Controls.Add(this.groupBox1);
             this.Name = "ReporteVentas";
             this.Text = "Reporte de ventas";
-            this.Load += new System.EventHandler(this.Form1_Load);
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Kardex_KeyUp);
+            this.Load += new System.EventHandler(this.ReporteVentas_Load);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.ReporteVentas_KeyUp);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.resultados)).EndInit();

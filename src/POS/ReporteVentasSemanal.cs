@@ -65,8 +65,7 @@ namespace POS
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Filter = "Excel (*.xlsx)|*.xlsx";
 
-            System.Windows.Forms.DialogResult dialogResult = sfd.ShowDialog();
-            if (dialogResult == DialogResult.OK)
+            if (sfd.ShowDialog() == DialogResult.OK)
             {
                 using (WebClient Client = new WebClient())
                 {
