@@ -151,8 +151,8 @@ namespace POS
             this.MinimizeBox = false;
             this.Name = "Bodegas";
             this.Text = "X";
-            this.Load += new System.EventHandler(this.Devoluciones_Load);
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Devoluciones_KeyUp);
+            this.Load += new System.EventHandler(this.Bodegas_Load);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Bodegas_KeyUp);
             ((System.ComponentModel.ISupportInitialize)(this.detvendedores)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -9,15 +9,11 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using Properties;
 
 namespace POS
 {
     public partial class Bodegas : Form
     {
-        /// <summary>
-        /// The leading and trailing sections below are kept as laid out.
-        /// </summary>
         private string code { get; set; }
         private string activeCode { get; set; }
         /// <summary>
@@ -37,14 +33,14 @@ namespace POS
         /// <summary>
         /// Location mode is opened with locations = 1 and the code of the chosen warehouse.
         /// </summary>
-        public Bodegas(int locations, string w)
+        public Bodegas(int locations, string warehouse)
         {
             this.locations = locations;
-            this.warehouse = w;
+            this.warehouse = warehouse;
             InitializeComponent();
         }
 
-        private void Devoluciones_Load(object sender, EventArgs e)
+        private void Bodegas_Load(object sender, EventArgs e)
         {
             this.KeyPreview = true;
 
@@ -97,7 +93,7 @@ namespace POS
             string imp = "";
             try
             {
-                imp = Settings.Default.etiqueta.ToString();
+                imp = Properties.Settings.Default.etiqueta.ToString();
             }
             catch (Exception)
             {
@@ -107,12 +103,10 @@ namespace POS
             // indexes while skipping printers whose status contains "Degraded".
             int i = 0;
             ManagementObjectCollection printers = search.Get();
-            foreach (var s in printers)
+            foreach (var printer in printers)
             {
-                var name = s.GetPropertyValue("Name");
-                var status = s.GetPropertyValue("Status");
-                var isDefault = s.GetPropertyValue("Default");
-                var isNetworkPrinter = s.GetPropertyValue("Network");
+                var name = printer.GetPropertyValue("Name");
+                var status = printer.GetPropertyValue("Status");
                 if (!status.ToString().Contains("Degraded"))
                 {
                     printbox.Items.Add(name.ToString());
@@ -138,15 +132,15 @@ namespace POS
             }else{
                 response = service.consultarUbicaciones(warehouse);
             }
-            JArray devoluciones = (JArray)JsonConvert.DeserializeObject(response);
+            JArray filas = (JArray)JsonConvert.DeserializeObject(response);
 
             // Selection and the action buttons are reset after reload because activeCode may no
             // longer match any row.
             familias.Rows.Clear();
 
-            foreach (var devolucion in devoluciones)
+            foreach (var fila in filas)
             {
-                familias.Rows.Add(devolucion["code"].ToString(), devolucion["name"].ToString());
+                familias.Rows.Add(fila["code"].ToString(), fila["name"].ToString());
             }
             this.detvendedores.ClearSelection();
             this.impBtn.Enabled = false;
@@ -155,7 +149,7 @@ namespace POS
             this.locationBtn.Enabled = false;
         }
 
-        private void Devoluciones_KeyUp(object sender, KeyEventArgs e)
+        private void Bodegas_KeyUp(object sender, KeyEventArgs e)
         {
 
             if (e.KeyCode == System.Windows.Forms.Keys.Escape) this.Close();
@@ -261,13 +255,13 @@ namespace POS
         private void button1_Click_1(object sender, EventArgs e)
         {
             // The chosen printer is saved before printing, so it is preselected next time.
-            Settings.Default.etiqueta = this.printbox.Text;
-            Settings.Default.Save();
-            Console.WriteLine("IMPRIME: " + Settings.Default.etiqueta.ToString());
-            if (Settings.Default.etiqueta.ToString().Equals(""))
+            Properties.Settings.Default.etiqueta = this.printbox.Text;
+            Properties.Settings.Default.Save();
+            Console.WriteLine("IMPRIME: " + Properties.Settings.Default.etiqueta);
+            if (Properties.Settings.Default.etiqueta.Equals(""))
                 service.err("Impresora no configurada");
             else
-                Print(Settings.Default.etiqueta.ToString(), imprimirCodigo());
+                Print(Properties.Settings.Default.etiqueta, imprimirCodigo());
 
         }
 
@@ -283,7 +277,7 @@ namespace POS
 
                 // Location code padded to five digits and prefixed with "U"; for example, code
                 // "37" gives "U00037".
-                String codigo = "U"+ activeCode.ToString().PadLeft(5,'0');
+                String codigo = "U"+ activeCode.PadLeft(5,'0');
 
                 // cadenas de impresion imp
                 writer.Write((char)0x10 + "^XA");
@@ -293,12 +287,12 @@ namespace POS
                 writer.Write((char)0x10 + "^LS0");
                 writer.Write((char)0x10 + "^BY2, 3, 50 ^FT45, 236 ^BCN,, N, N");
                 writer.Write((char)0x10 + "^FD" + codigo + "^FS");
-                writer.Write((char)0x10 + "^FT45,105^A0N,42,42 ^FH\\^FD" + activeName.ToString() + "^FS");
-                writer.Write((char)0x10 + "^FT45,140^A0N,42,42 ^FH\\^FD" + warehouse.ToString().ToUpper() + "^FS");
+                writer.Write((char)0x10 + "^FT45,105^A0N,42,42 ^FH\\^FD" + activeName + "^FS");
+                writer.Write((char)0x10 + "^FT45,140^A0N,42,42 ^FH\\^FD" + warehouse.ToUpper() + "^FS");
                 writer.Write((char)0x10 + "^BY2,3,50^FT475,236 ^BCN,,N,N");
                 writer.Write((char)0x10 + "^FD" + codigo + "^FS");
-                writer.Write((char)0x10 + "^FT460,105^A0N,42,42 ^FH\\^FD" + activeName.ToString() + "^FS");
-                writer.Write((char)0x10 + "^FT460,140^A0N,42,42 ^FH\\^FD" + warehouse.ToString().ToUpper() + "^FS");
+                writer.Write((char)0x10 + "^FT460,105^A0N,42,42 ^FH\\^FD" + activeName + "^FS");
+                writer.Write((char)0x10 + "^FT460,140^A0N,42,42 ^FH\\^FD" + warehouse.ToUpper() + "^FS");
                 writer.Write((char)0x10 + "^PQ1,0,1,Y^XZ");
 
                 writer.Flush();
@@ -316,7 +310,7 @@ namespace POS
             NativeMethods.DOC_INFO_1 documentInfo = new NativeMethods.DOC_INFO_1();
             documentInfo.pDataType = "RAW";
             documentInfo.pDocName = "POS";
-            IntPtr unmanagedPointer = new IntPtr(0);
+            IntPtr unmanagedPointer = IntPtr.Zero;
 
             // A failure here throws with the last Win32 error, read before the handles opened
             // earlier are closed.

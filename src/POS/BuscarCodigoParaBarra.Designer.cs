@@ -176,7 +176,7 @@ namespace POS
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "BuscarCodigoParaBarra";
             this.Text = "Codigo de producto";
-            this.Load += new System.EventHandler(this.ConsultarCotizacion_Load);
+            this.Load += new System.EventHandler(this.BuscarCodigoParaBarra_Load);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.BuscarCodigoParaBarra_KeyPress);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.BuscarCodigoParaBarra_KeyUp);
             this.ResumeLayout(false);

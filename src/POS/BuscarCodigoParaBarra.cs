@@ -45,7 +45,7 @@ namespace POS
             btnPrint.Enabled = codigo != null;
         }
 
-        private void ConsultarCotizacion_Load(object sender, EventArgs e)
+        private void BuscarCodigoParaBarra_Load(object sender, EventArgs e)
         {
             KeyPreview = true;
 
@@ -69,8 +69,6 @@ namespace POS
                 {
                     var name = printer.GetPropertyValue("Name");
                     var status = printer.GetPropertyValue("Status");
-                    var isDefault = printer.GetPropertyValue("Default");
-                    var isNetworkPrinter = printer.GetPropertyValue("Network");
                     if (!status.ToString().Contains("Degraded"))
                     {
                         printbox.Items.Add(name.ToString());
@@ -106,8 +104,7 @@ namespace POS
                 {
                     // The price is read as a whole number. N0 adds culture-dependent grouping,
                     // e.g. 12500 shows as "$ 12.500" or "$ 12,500".
-                    int p = jsonResponse["price"].Value<int>();
-                    precio = p.ToString();
+                    precio = jsonResponse["price"].Value<int>().ToString();
                     codigo = jsonResponse["code"].ToString();
                     // Line one takes the first 24 characters and line two at most the next 22;
                     // anything further is dropped. For example, 50 characters become 24 + 22 and
@@ -122,7 +119,7 @@ namespace POS
                     }
                     else
                     {
-                        descripcion1 = desc.ToString();
+                        descripcion1 = desc;
                         descripcion2 = "";
                     }
                     btnPrint.Enabled = true;
@@ -182,29 +179,29 @@ namespace POS
             using (MemoryStream stream = new MemoryStream())
                 using (StreamWriter writer = new StreamWriter(stream))
                 {
-                string sepchar = ";";
+                string subconjunto = ";";
                 // ">;" starts Code 128 in subset C, which packs digit pairs, so 4 digits become 2
                 // symbols. Any other length uses ">:" (subset B), which accepts odd lengths.
-                if (!codigo.Length.Equals(4)) sepchar = ":";
+                if (!codigo.Length.Equals(4)) subconjunto = ":";
                    writer.Write("\u0010^XA");
                    writer.Write("\u0010^MMT");
                    writer.Write("\u0010^PW823");
                    writer.Write("\u0010^LL0240");
                    writer.Write("\u0010^LS0");
                    writer.Write("\u0010^BY2, 3, 50 ^FT30, 236 ^BCN,, N, N");
-                   writer.Write("\u0010^FD>"+sepchar + codigo.ToString().ToUpper() + "^FS");
-                   writer.Write("\u0010^FT31,98^A0N,28,28 ^FH\\^FD" + descripcion1.ToString().ToUpper() + "^FS");
-                   writer.Write("\u0010^FT31,132^A0N,28,28 ^FH\\^FD" + descripcion2.ToString().ToUpper() + "^FS");
-                   writer.Write("\u0010^FT285,224^A0N,45,45 ^FH\\^FD" + codigo.ToString().ToUpper() + " ^FS");
+                   writer.Write("\u0010^FD>"+subconjunto + codigo.ToUpper() + "^FS");
+                   writer.Write("\u0010^FT31,98^A0N,28,28 ^FH\\^FD" + descripcion1.ToUpper() + "^FS");
+                   writer.Write("\u0010^FT31,132^A0N,28,28 ^FH\\^FD" + descripcion2.ToUpper() + "^FS");
+                   writer.Write("\u0010^FT285,224^A0N,45,45 ^FH\\^FD" + codigo.ToUpper() + " ^FS");
                 if (withPrice.Checked)
                 {
                        writer.Write("\u0010^FT13,183^A0N,56,55 ^FH\\^FD$ " + Convert.ToInt32(precio).ToString("N0") + "^FS");
                 }
                    writer.Write("\u0010^BY2,3,50^FT453,236 ^BCN,,N,N");
-                   writer.Write("\u0010^FD>" + sepchar + codigo.ToString().ToUpper() + "^FS");
-                   writer.Write("\u0010^FT440,98^A0N,28,28 ^FH\\^FD" + descripcion1.ToString().ToUpper() + "^FS");
-                   writer.Write("\u0010^FT440,132^A0N,28,28 ^FH\\^FD" + descripcion2.ToString().ToUpper() + "^FS");
-                   writer.Write("\u0010^FT712,224^A0N,45,45 ^FH\\^FD" + codigo.ToString().ToUpper() + " ^FS");
+                   writer.Write("\u0010^FD>" + subconjunto + codigo.ToUpper() + "^FS");
+                   writer.Write("\u0010^FT440,98^A0N,28,28 ^FH\\^FD" + descripcion1.ToUpper() + "^FS");
+                   writer.Write("\u0010^FT440,132^A0N,28,28 ^FH\\^FD" + descripcion2.ToUpper() + "^FS");
+                   writer.Write("\u0010^FT712,224^A0N,45,45 ^FH\\^FD" + codigo.ToUpper() + " ^FS");
                 if (withPrice.Checked)
                 {
                        writer.Write("\u0010^FT440,183^A0N,56,55 ^FH\\^FD$ " + Convert.ToInt32(precio).ToString("N0") + "^FS");
@@ -224,7 +221,7 @@ namespace POS
             // Win32Exception built from the last Win32 error.
             di.pDataType = "RAW";
             di.pDocName = "POS";
-            IntPtr hPrinter = new IntPtr(0);
+            IntPtr hPrinter = IntPtr.Zero;
             if (!NativeMethods.OpenPrinter(printerName.Normalize(), out hPrinter, IntPtr.Zero))
                 throw new Win32Exception();
 
@@ -264,21 +261,21 @@ namespace POS
             Properties.Settings.Default.etiqueta = printbox.Text;
             Properties.Settings.Default.withprice = withPrice.Checked ? "1" : "0";
             Properties.Settings.Default.Save();
-            Console.WriteLine("IMPRIME: " + Properties.Settings.Default.etiqueta.ToString());
-            if (Properties.Settings.Default.etiqueta.ToString().Equals(""))
+            Console.WriteLine("IMPRIME: " + Properties.Settings.Default.etiqueta);
+            if (Properties.Settings.Default.etiqueta.Equals(""))
             {
                 service.err("Impresora no configurada");
             } else
             {
-                int quanty = 1;
+                int trabajos = 1;
                 try
                 {
                     // Each job prints two labels, so jobs = ceil(quantity / 2). For example, 5
                     // gives 3 jobs (6 labels) and 0 gives none. Empty or unparsable input falls
                     // back to 1.
-                    quanty = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(Convert.ToInt32(inputQty.Text))/2));
+                    trabajos = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(Convert.ToInt32(inputQty.Text))/2));
                 } catch (Exception ex) { }
-                for (int i = 0; i < quanty; i++) Print(Properties.Settings.Default.etiqueta.ToString(), imprimirCodigo());
+                for (int i = 0; i < trabajos; i++) Print(Properties.Settings.Default.etiqueta, imprimirCodigo());
             }
         }
 

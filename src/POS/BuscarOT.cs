@@ -78,16 +78,16 @@ namespace POS
         private void buscar() {
             // All four filters go to the service at once, so empty ones must mean "no filter"
             // there. The response is cast straight to JArray, so a non-array reply throws here.
-            JArray ca = (JArray)JsonConvert.DeserializeObject(service.consultarOT(inputRut.Text, inputRz.Text,inputItem.Text,inputOT.Text));
+            JArray ordenes = (JArray)JsonConvert.DeserializeObject(service.consultarOT(inputRut.Text, inputRz.Text,inputItem.Text,inputOT.Text));
             dt.Rows.Clear();
             int rows = 0;
-            foreach (JToken c in ca)
+            foreach (JToken c in ordenes)
             {
                 // Order number is shown as "OT" plus the id padded to six digits, e.g. id 42
                 // becomes "OT000042". Edit and reprint pass this text, not the raw id.
                 dt.Rows.Add(new object[]
                 {
-                    "OT"+ ""+ c["id"].ToString().PadLeft(6,'0'),c["customer_code"].ToString(),c["customer_name"].ToString(),c["customer_phone"].ToString(),c["received_at_es"].ToString() ,c["delivered_at_es"].ToString() ,c["sellername"].ToString(),
+                    "OT" + c["id"].ToString().PadLeft(6,'0'),c["customer_code"].ToString(),c["customer_name"].ToString(),c["customer_phone"].ToString(),c["received_at_es"].ToString() ,c["delivered_at_es"].ToString() ,c["sellername"].ToString(),
                     "$ " + c["price"].Value<int>().ToString("N0").PadLeft(10),
                     c["status_name"].ToString(),
                 });

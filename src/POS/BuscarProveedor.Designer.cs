@@ -111,8 +111,8 @@ namespace POS
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "BuscarProveedor";
             this.Text = "Buscar Proveedor";
-            this.Load += new System.EventHandler(this.BuscarCliente_Load);
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.BuscarCliente_KeyUp);
+            this.Load += new System.EventHandler(this.BuscarProveedor_Load);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.BuscarProveedor_KeyUp);
             ((System.ComponentModel.ISupportInitialize)(this.resultados)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

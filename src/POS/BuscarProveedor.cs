@@ -30,7 +30,7 @@ namespace POS
             this.KeyPreview = true;
         }
 
-        private void BuscarCliente_Load(object sender, EventArgs e)
+        private void BuscarProveedor_Load(object sender, EventArgs e)
         {
 
             //  Create the data source.
@@ -71,15 +71,15 @@ namespace POS
 
             dt.Rows.Clear();
             // Counts the rows added so an empty result can be reported instead of selecting row 0.
-            int seleccionado = 0;
+            int filas = 0;
 
             foreach (var proveedor in proveedores)
             {
                 dt.Rows.Add(proveedor["code"].ToString(), proveedor["name"].ToString());
-                seleccionado++;
+                filas++;
             }
 
-            if (seleccionado == 0)
+            if (filas == 0)
             {
                 service.err("Sin resultados");
             }
@@ -134,7 +134,7 @@ namespace POS
 
         }
 
-        private void BuscarCliente_KeyUp(object sender, KeyEventArgs e)
+        private void BuscarProveedor_KeyUp(object sender, KeyEventArgs e)
         {
 
             if (e.KeyCode == System.Windows.Forms.Keys.F5) btnLimpiar.PerformClick();
@@ -185,13 +185,13 @@ namespace POS
         }
 
         /// <summary>
-        /// Backspace (8) and Return (13) are left to the KeyUp handler; every other character is
+        /// Backspace and Return are left to the KeyUp handler; every other character is
         /// appended and the first character dropped, shifting the text left by one. For example,
         /// "_1.234.567-8" with "9" typed becomes "1.234.567-89" before the mask reapplies.
         /// </summary>
         private void InputRut_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 8 || e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Back || e.KeyChar == (char)Keys.Enter)
             {
                 return;
             }

@@ -31,7 +31,7 @@ namespace POS
 
             tipoDescuento = parentForm.getTipoDescuento();
             // A marked row whose code is "DV" cannot take a line discount.
-            if (parentForm.getMarkRow("code").ToString().Equals("DV"))
+            if (parentForm.getMarkRow("code").Equals("DV"))
             {
                 btnLinea.Enabled = false;
             }

@@ -202,7 +202,7 @@ namespace POS
             documento.id = result["id"].ToString();
             MessageBox.Show("Vale de devolución " + documento.folio + " por $" + documento.Total, "Listo",
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
-            string printer = POS.Properties.Settings.Default.printer.ToString().Trim();
+            string printer = POS.Properties.Settings.Default.printer.Trim();
             if (printer.Length > 0)
                 Print(printer, ImprimirVista());
             else
@@ -256,7 +256,7 @@ namespace POS
             di.pDataType = "RAW";
             di.pDocName = "POS";
 
-            IntPtr hPrinter = new IntPtr(0);
+            IntPtr hPrinter = IntPtr.Zero;
             if (!NativeMethods.OpenPrinter(printerName.Normalize(), out hPrinter, IntPtr.Zero))
                 throw new Win32Exception();
             if (!NativeMethods.StartDocPrinter(hPrinter, 1, di))

@@ -169,7 +169,7 @@ namespace POS
             NativeMethods.DOC_INFO_1 DocInfo1 = new NativeMethods.DOC_INFO_1();
             DocInfo1.pDataType = "RAW";
             DocInfo1.pDocName = "POS";
-            IntPtr hPrinter = new IntPtr(0);
+            IntPtr hPrinter = IntPtr.Zero;
             if (!NativeMethods.OpenPrinter(printerName.Normalize(), out hPrinter, IntPtr.Zero))
                 throw new Win32Exception();
             if (!NativeMethods.StartDocPrinter(hPrinter, 1, DocInfo1))

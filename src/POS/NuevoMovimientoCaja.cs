@@ -38,8 +38,8 @@ namespace POS
                 // Parsed with the current culture. The key filter also lets through other
                 // punctuation, such as '-' or '.', so Parse can still fail or read the value
                 // differently from what was meant.
-                double retiroMontoValue = Double.Parse(this.retiroMonto.Text);
-                if(retiroMontoValue <= 0)
+                double monto = Double.Parse(this.retiroMonto.Text);
+                if(monto <= 0)
                 {
                     MessageBox.Show("Monto inválido", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -47,7 +47,7 @@ namespace POS
                 if (MessageBox.Show(tipo == 1 ? "¿Confirma el monto a ingresar?" : "¿Confirma el monto a retirar?", this.Text, MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                 {
                     // The amount goes as whole pesos; the user is the logged-in seller.
-                    String response = service.procesaMovimientoCaja(tipo, comentario.Text.Trim(), Convert.ToInt32(retiroMontoValue));
+                    String response = service.procesaMovimientoCaja(tipo, comentario.Text.Trim(), Convert.ToInt32(monto));
                     JObject responseObj = (JObject)JsonConvert.DeserializeObject(response);
                     // Only an exact "OK" in "res" counts as success. The form closes only
                     // on success, so the user can fix the input and retry.

@@ -187,8 +187,8 @@ namespace POS
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "SalidaMercancias";
             this.Text = "Salida manual de mercancia";
-            this.Load += new System.EventHandler(this.Devoluciones_Load);
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Devoluciones_KeyUp);
+            this.Load += new System.EventHandler(this.SalidaMercancias_Load);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.SalidaMercancias_KeyUp);
             ((System.ComponentModel.ISupportInitialize)(this.detdevolucion)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -21,7 +21,7 @@ namespace POS
 
         Documento documento = new Documento();
         /// <summary>
-        /// Set to 1 on load and not read by the code shown here.
+        /// Set to 1 on load and never read.
         /// </summary>
         public int sinref = 0;
 
@@ -42,7 +42,7 @@ namespace POS
         {
             InitializeComponent();
         }
-        private void Devoluciones_Load(object sender, EventArgs e)
+        private void SalidaMercancias_Load(object sender, EventArgs e)
         {
             KeyPreview = true;
 
@@ -126,7 +126,7 @@ namespace POS
         {
         }
 
-        private void Devoluciones_KeyUp(object sender, KeyEventArgs e)
+        private void SalidaMercancias_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
             {
@@ -198,7 +198,7 @@ namespace POS
                         }
                         else
                         {
-                            int action = (int)MessageBox.Show("Se proceso la salida con éxito",
+                            MessageBox.Show("Se proceso la salida con éxito",
                             "Listo", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                             Close();
@@ -225,21 +225,18 @@ namespace POS
                 bw.Write('@');
                 PosExt.SendText(bw, "=======================================");
                 PosExt.Centrar(bw);
-                PosExt.SendText(bw, "SALIDA MERCANCIA " + documento.folio.ToString().Trim());
+                PosExt.SendText(bw, "SALIDA MERCANCIA " + documento.folio.Trim());
                 PosExt.Izquierda(bw);
                 PosExt.SendText(bw, "=======================================");
                 PosExt.FeedLines(bw, 1);
                 foreach (Linea item in documento.getLineas())
                 {
-                    String code = item.Code;
                     String desc = item.Description;
                     // Descriptions are cut to 30 characters to fit the ticket line.
                     if (desc.Length > 30)
                         desc = desc.Substring(0, 30);
-                    double precio = item.Price;
                     double cantidad = item.Qty;
-                    double total = ((double)(item.Qty * item.Price));
-                    PosExt.SendText(bw, desc.ToString(), 1);
+                    PosExt.SendText(bw, desc, 1);
                     // The bracketed code is padded to 9, so the columns line up for codes of
                     // different lengths.
                     PosExt.SendText(bw, ("[" + item.Code + "]").PadRight(9) + " x " + cantidad.ToString());
@@ -248,8 +245,8 @@ namespace POS
                 PosExt.FeedLines(bw, 2);
                 PosExt.Centrar(bw);
                 // The "{B" prefix goes before the folio in the barcode data.
-                PosExt.CodigoBarra(bw, "{B" + documento.folio.ToString().Trim());
-                PosExt.SendText(bw, documento.folio.ToString().Trim());
+                PosExt.CodigoBarra(bw, "{B" + documento.folio.Trim());
+                PosExt.SendText(bw, documento.folio.Trim());
                 PosExt.FeedLines(bw, 1);
                 PosExt.Izquierda(bw);
                 PosExt.Finish(bw);
@@ -268,7 +265,7 @@ namespace POS
             di.pDataType = "RAW";
             di.pDocName = "POS";
 
-            IntPtr hPrinter = new IntPtr(0);
+            IntPtr hPrinter = IntPtr.Zero;
             if (!NativeMethods.OpenPrinter(printerName.Normalize(), out hPrinter, IntPtr.Zero))
             {
                 throw new Win32Exception();
@@ -372,8 +369,7 @@ namespace POS
             {
                 Image image = Image.FromStream(bmpStream);
 
-                Bitmap bitmap = new Bitmap(image);
-                return bitmap;
+                return new Bitmap(image);
             }
         }
 
@@ -404,14 +400,12 @@ namespace POS
                 }
                 #endregion Bytes
 
-                BitmapData bmd = new BitmapData
+                return new BitmapData
                 {
                     Dots = dots,
                     Height = bitmap.Height,
                     Width = bitmap.Width
                 };
-
-                return bmd;
             }
         }
 

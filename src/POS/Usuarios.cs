@@ -41,8 +41,6 @@ namespace POS
             {
                 Object Name = mo.GetPropertyValue("Name");
                 Object Status = mo.GetPropertyValue("Status");
-                Object Default = mo.GetPropertyValue("Default");
-                Object Network = mo.GetPropertyValue("Network");
 
                 if (Status.ToString().Contains("Degraded") == false)
                 {
@@ -91,16 +89,16 @@ namespace POS
         private void refrescar()
         {
             var data = service.consultarUsuarios();
-            JArray achivos = (JArray)JsonConvert.DeserializeObject(data);
+            JArray filas = (JArray)JsonConvert.DeserializeObject(data);
             usuarios.Rows.Clear();
-            foreach (JToken YourCase in achivos)
+            foreach (JToken fila in filas)
             {
-                usuarios.Rows.Add(YourCase["username"].ToString(),
-                   YourCase["name"].ToString(),
-                   YourCase["role_name"].ToString(),
-                   YourCase["active_name"].ToString(),
-                   YourCase["card"].ToString(),
-                   YourCase["store_name"].ToString()
+                usuarios.Rows.Add(fila["username"].ToString(),
+                   fila["name"].ToString(),
+                   fila["role_name"].ToString(),
+                   fila["active_name"].ToString(),
+                   fila["card"].ToString(),
+                   fila["store_name"].ToString()
                    );
             }
             detusuarios.ClearSelection();
@@ -152,8 +150,8 @@ namespace POS
                 writer.Write("\u0010^LL0240");
                 writer.Write("\u0010^LS0");
                 writer.Write("\u0010^BY3, 3, 52 ^FT437, 236 ^BCN,, N, N");
-                writer.Write("\u0010^FD>" + separador + codigo.ToString().ToUpper() + "^FS");
-                writer.Write("\u0010^FT440,98^A0N,28,28 ^FH\\^FD" + nombre.ToString().ToUpper() + "^FS");
+                writer.Write("\u0010^FD>" + separador + codigo.ToUpper() + "^FS");
+                writer.Write("\u0010^FT440,98^A0N,28,28 ^FH\\^FD" + nombre.ToUpper() + "^FS");
                 writer.Write("\u0010^PQ1,0,1,Y^XZ");
                 writer.Flush();// flush content into the MemoryStream
                 return ms.ToArray();// return byte array
@@ -165,7 +163,7 @@ namespace POS
             documentDescriptor.pDataType = "RAW";
             documentDescriptor.pDocName = "POS";
             IntPtr pBytes;
-            IntPtr hPrinter = new IntPtr(0);
+            IntPtr hPrinter = IntPtr.Zero;
 
             if (!NativeMethods.OpenPrinter(printerName.Normalize(), out hPrinter, IntPtr.Zero))
                 throw new Win32Exception();
@@ -245,7 +243,7 @@ namespace POS
         {
             POS.Properties.Settings.Default.etiqueta = printbox.Text;
             POS.Properties.Settings.Default.Save();
-            if (POS.Properties.Settings.Default.etiqueta.ToString().Equals(""))
+            if (POS.Properties.Settings.Default.etiqueta.Equals(""))
             {
                 service.err("Impresora no configurada");
                 return;
@@ -254,7 +252,7 @@ namespace POS
             {
                 if (detusuarios.SelectedRows.Count > 0)
                 {
-                    Print(POS.Properties.Settings.Default.etiqueta.ToString(), imprimirCodigo(card, nombre));
+                    Print(POS.Properties.Settings.Default.etiqueta, imprimirCodigo(card, nombre));
                 }
             }
         }

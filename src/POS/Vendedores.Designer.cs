@@ -104,8 +104,8 @@ namespace POS
             this.MinimizeBox = false;
             this.Name = "Vendedores";
             this.Text = "Vendedores";
-            this.Load += new System.EventHandler(this.Devoluciones_Load);
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Devoluciones_KeyUp);
+            this.Load += new System.EventHandler(this.Vendedores_Load);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Vendedores_KeyUp);
             ((System.ComponentModel.ISupportInitialize)(this.detvendedores)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -19,7 +19,7 @@ namespace POS
             InitializeComponent();
         }
 
-        private void Devoluciones_Load(object sender, EventArgs e)
+        private void Vendedores_Load(object sender, EventArgs e)
         {
             this.KeyPreview = true;
             vendedores.Columns.Add("Código", typeof(String));
@@ -55,22 +55,22 @@ namespace POS
         private void refrescar()
         {
             var data = service.consultarVendedores();
-            JArray achivos = (JArray)JsonConvert.DeserializeObject(data);
+            JArray filas = (JArray)JsonConvert.DeserializeObject(data);
             vendedores.Rows.Clear();
-            foreach (JToken YourCase in achivos)
+            foreach (JToken fila in filas)
             {
-                vendedores.Rows.Add(YourCase["username"].ToString(),
-                    YourCase["name"].ToString(),
-                    YourCase["total_hoy"].Value<int>().ToString("N0"),
-                    YourCase["total_mes"].Value<int>().ToString("N0"),
-                    YourCase["active_name"].ToString());
+                vendedores.Rows.Add(fila["username"].ToString(),
+                    fila["name"].ToString(),
+                    fila["total_hoy"].Value<int>().ToString("N0"),
+                    fila["total_mes"].Value<int>().ToString("N0"),
+                    fila["active_name"].ToString());
             }
             detvendedores.ClearSelection();
             btnEditar.Enabled = false;
             btnEliminar.Enabled = false;
         }
 
-        private void Devoluciones_KeyUp(object sender, KeyEventArgs e)
+        private void Vendedores_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
             {
