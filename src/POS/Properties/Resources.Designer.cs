@@ -78,11 +78,3 @@ namespace POS.Properties {
         }
     }
 }
-
-namespace Properties {
-
-    // The root namespace that Modulos, Cotizador and Bodegas also name: the same settings and images.
-    internal class Settings : POS.Properties.Settings { }
-
-    internal class Resources : POS.Properties.Resources { }
-}

@@ -3,7 +3,7 @@ namespace POS.Properties {
     /// <summary>
     /// The settings saved per user: the server address, the printers and the copies of each document.
     /// </summary>
-    internal partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
 
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
 
