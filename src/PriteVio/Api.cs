@@ -21,10 +21,6 @@ namespace PriteVio
         static string ServiceUrl = Properties.Settings.Default.Rest;
         RestClient client = new RestClient(ServiceUrl);
 
-        public Api()
-        {
-        }
-
         /// <summary>
         /// Form-encodes one value so a '&amp;', '=' or '+' in user text cannot split or add fields.
         /// Numbers are written in the invariant culture, so 1500.5 goes out as "1500.5" whatever
